@@ -1,0 +1,17 @@
+using System.Runtime.InteropServices; 
+using PRIDALIN.GeoComLibrary;
+namespace PRIDALIN.Equipment.GeoCom
+	{
+		/// <summary>
+		/// To determine direction of data flow
+		/// </summary>
+		[ComVisible(true)]
+		public enum eUpdateStruct
+		{
+			/// <summary>
+			/// GetStruct is 0, so a default value means get.
+			/// </summary>
+			GetStruct,
+			SetStruct
+		}
+}
