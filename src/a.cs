@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Members take 0 to 8 in declared order, so inserting one shifts every later value.
+/// Members take 0 to 9 in declared order, so inserting one shifts every later value.
 /// </summary>
 internal enum Panel
 {
@@ -13,7 +13,8 @@ internal enum Panel
     SEL_FILETYPES,
     SEL_LANG,
     SUMMARY,
-    UPLOAD
+    UPLOAD,
+    WELCOME
 }
 internal enum CONTYPE
 {

@@ -1,5 +1,3 @@
-using ConstructionDataManager.HelperClasses;
-using ConstructionDataManagerHelper;
 using ConstructionDataManager.FileUpload;
 using System.Windows.Forms;
 using OpenNETCF.Desktop.Communication;

@@ -301,7 +301,7 @@ namespace ConstructionDataManager.FileUpload
             // 
             this.button_Bluetooth.Enabled = false;
             this.button_Bluetooth.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
-            this.button_Bluetooth.Image = Resources.bt;
+            this.button_Bluetooth.Image = Properties.Resources.bt;
             this.button_Bluetooth.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.button_Bluetooth.Location = new System.Drawing.Point( 55, 273 );
             this.button_Bluetooth.Name = "button_Bluetooth";
@@ -315,7 +315,7 @@ namespace ConstructionDataManager.FileUpload
             // button_USBCable
             // 
             this.button_USBCable.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
-            this.button_USBCable.Image = Resources.USB_View;
+            this.button_USBCable.Image = Properties.Resources.USB_View;
             this.button_USBCable.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.button_USBCable.Location = new System.Drawing.Point( 55, 204 );
             this.button_USBCable.Name = "button_USBCable";
@@ -328,7 +328,7 @@ namespace ConstructionDataManager.FileUpload
             // button_SerialCable
             // 
             this.button_SerialCable.Font = new System.Drawing.Font( "Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)) );
-            this.button_SerialCable.Image = Resources.serial;
+            this.button_SerialCable.Image = Properties.Resources.serial;
             this.button_SerialCable.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.button_SerialCable.Location = new System.Drawing.Point( 55, 135 );
             this.button_SerialCable.Name = "button_SerialCable";

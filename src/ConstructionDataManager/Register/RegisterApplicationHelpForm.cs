@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using System.ComponentModel;
 
-using ConstructionDataManager.Other;
 using System.Resources;
 using ConstructionDataManager.Helper;
 

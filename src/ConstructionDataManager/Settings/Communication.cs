@@ -12,7 +12,7 @@ namespace ConstructionDataManager.Settings
 		private Stopbits stopbits;
 
 		public PRIDALIN.Equipment.GeoCom2000.GMIObjectLinks2000 moGMI = new PRIDALIN.Equipment.GeoCom2000.GMIObjectLinks2000();
-		private Erdbauer.TPSLib.Constants.CONTYPE contype;
+		private Constants.CONTYPE contype;
 
 		public Communication()
 		{
@@ -163,7 +163,7 @@ namespace ConstructionDataManager.Settings
 			}
 		}
 
-		public Erdbauer.TPSLib.Constants.CONTYPE Contype
+		public Constants.CONTYPE Contype
 		{
 			get
 			{

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 
-using ConstructionDataManager.Libraries.Operation.Constants;
 
 namespace ConstructionDataManager.Settings
 {
@@ -36,38 +35,38 @@ namespace ConstructionDataManager.Settings
                 if (line.IndexOf("baudrate") >= 0)
                 {
                     string baudrate = GetSetting(line);
-                    if (baudrate.Equals("2400"))        retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud2400;
-                    if (baudrate.Equals("4800"))        retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud4800;
-                    if (baudrate.Equals("9600"))        retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud9600;
-                    if (baudrate.Equals("19200"))       retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud19200;
-                    if (baudrate.Equals("38400"))       retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud38400;
-                    if (baudrate.Equals("57600"))       retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud57600;
-                    if (baudrate.Equals("115200"))      retVal.Baudrate = OpenNETCF.IO.Serial.Baudrate.Baud115200;
+                    if (baudrate.Equals("2400"))        retVal.Baudrate = Baudrate.Baud2400;
+                    if (baudrate.Equals("4800"))        retVal.Baudrate = Baudrate.Baud4800;
+                    if (baudrate.Equals("9600"))        retVal.Baudrate = Baudrate.Baud9600;
+                    if (baudrate.Equals("19200"))       retVal.Baudrate = Baudrate.Baud19200;
+                    if (baudrate.Equals("38400"))       retVal.Baudrate = Baudrate.Baud38400;
+                    if (baudrate.Equals("57600"))       retVal.Baudrate = Baudrate.Baud57600;
+                    if (baudrate.Equals("115200"))      retVal.Baudrate = Baudrate.Baud115200;
                 }
                 
                 if (line.IndexOf("parity") >= 0)
                 {
                     string parity = GetSetting(line);
-                    if(parity.Equals("even"))       retVal.Parity = OpenNETCF.IO.Serial.Parity.Even;
-                    if(parity.Equals("mark"))       retVal.Parity = OpenNETCF.IO.Serial.Parity.Mark;
-                    if(parity.Equals("none"))       retVal.Parity = OpenNETCF.IO.Serial.Parity.None;
-                    if(parity.Equals("odd"))        retVal.Parity = OpenNETCF.IO.Serial.Parity.Odd;
-                    if(parity.Equals("space"))      retVal.Parity = OpenNETCF.IO.Serial.Parity.Space;
+                    if(parity.Equals("even"))       retVal.Parity = Parity.Even;
+                    if(parity.Equals("mark"))       retVal.Parity = Parity.Mark;
+                    if(parity.Equals("none"))       retVal.Parity = Parity.None;
+                    if(parity.Equals("odd"))        retVal.Parity = Parity.Odd;
+                    if(parity.Equals("space"))      retVal.Parity = Parity.Space;
                 }
 
                 if (line.IndexOf("databits") >= 0)
                 {
                     string databits = GetSetting(line);
-                    if(databits.Equals("7"))        retVal.Databits = OpenNETCF.IO.Serial.Databits.Data7;
-                    if(databits.Equals("8"))        retVal.Databits = OpenNETCF.IO.Serial.Databits.Data8;
+                    if(databits.Equals("7"))        retVal.Databits = Databits.Data7;
+                    if(databits.Equals("8"))        retVal.Databits = Databits.Data8;
                 }
 
                 if (line.IndexOf("stopbits") >= 0)
                 {
                     string stopbits = GetSetting(line);
-                    if(stopbits.Equals("1"))        retVal.Stopbits = OpenNETCF.IO.Serial.Stopbits.One;
-                    if(stopbits.Equals("1.5"))      retVal.Stopbits = OpenNETCF.IO.Serial.Stopbits.OneAndHalf;
-                    if(stopbits.Equals("2"))        retVal.Stopbits = OpenNETCF.IO.Serial.Stopbits.Two;
+                    if(stopbits.Equals("1"))        retVal.Stopbits = Stopbits.One;
+                    if(stopbits.Equals("1.5"))      retVal.Stopbits = Stopbits.OneAndHalf;
+                    if(stopbits.Equals("2"))        retVal.Stopbits = Stopbits.Two;
                 }
 
                 if (line.IndexOf("contype") >= 0)
@@ -112,31 +111,31 @@ namespace ConstructionDataManager.Settings
             
             switch (comSettings.Baudrate)
             {
-                case OpenNETCF.IO.Serial.Baudrate.Baud2400: settings[1] = "baudrate = 2400;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud4800: settings[1] = "baudrate = 4800;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud9600: settings[1] = "baudrate = 9600;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud19200: settings[1] = "baudrate = 19200;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud38400: settings[1] = "baudrate = 38400;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud57600: settings[1] = "baudrate = 57600;"; break;
-                case OpenNETCF.IO.Serial.Baudrate.Baud115200: settings[1] = "baudrate = 115200;"; break;
+                case Baudrate.Baud2400: settings[1] = "baudrate = 2400;"; break;
+                case Baudrate.Baud4800: settings[1] = "baudrate = 4800;"; break;
+                case Baudrate.Baud9600: settings[1] = "baudrate = 9600;"; break;
+                case Baudrate.Baud19200: settings[1] = "baudrate = 19200;"; break;
+                case Baudrate.Baud38400: settings[1] = "baudrate = 38400;"; break;
+                case Baudrate.Baud57600: settings[1] = "baudrate = 57600;"; break;
+                case Baudrate.Baud115200: settings[1] = "baudrate = 115200;"; break;
             }
 
             switch (comSettings.Parity)
             {
-                case OpenNETCF.IO.Serial.Parity.Even: settings[2] = "parity = even;";break;
-                case OpenNETCF.IO.Serial.Parity.Mark: settings[2] = "parity = mark;"; break;
-                case OpenNETCF.IO.Serial.Parity.None: settings[2] = "parity = none;"; break;
-                case OpenNETCF.IO.Serial.Parity.Odd: settings[2] = "parity = odd;"; break;
-                case OpenNETCF.IO.Serial.Parity.Space: settings[2] = "parity = space;"; break;
+                case Parity.Even: settings[2] = "parity = even;";break;
+                case Parity.Mark: settings[2] = "parity = mark;"; break;
+                case Parity.None: settings[2] = "parity = none;"; break;
+                case Parity.Odd: settings[2] = "parity = odd;"; break;
+                case Parity.Space: settings[2] = "parity = space;"; break;
             }
 
             // Any value other than Data7 is saved as 8. In the same way, any stop bits other than
             // One or OneAndHalf are saved as 2.
-            if (comSettings.Databits == OpenNETCF.IO.Serial.Databits.Data7)  settings[3] = "databits = 7;";
+            if (comSettings.Databits == Databits.Data7)  settings[3] = "databits = 7;";
             else settings[3] = "databits = 8;";
 
-            if (comSettings.Stopbits == OpenNETCF.IO.Serial.Stopbits.One) settings[4] = "stopbits = 1;";
-            else if (comSettings.Stopbits == OpenNETCF.IO.Serial.Stopbits.OneAndHalf) settings[4] = "stopbits = 1.5;";
+            if (comSettings.Stopbits == Stopbits.One) settings[4] = "stopbits = 1;";
+            else if (comSettings.Stopbits == Stopbits.OneAndHalf) settings[4] = "stopbits = 1.5;";
             else settings[4] = "stopbits = 2;";
 
             switch (comSettings.Contype)

@@ -1,4 +1,3 @@
-using PRIDALIN.Globallicense;
 
 namespace PRIDALIN.Equipment.GeoCom
 {

@@ -98,6 +98,7 @@ namespace PRIDALIN.Equipment.GeoCom
         COM_24 = 23,
         COM_USB = 24,
         COM_TCP = 25,
+        RPC_COM_1 = COM_USB,
     }
 
     /// <summary>
@@ -427,6 +428,8 @@ namespace PRIDALIN.Equipment.GeoCom
         errVBCollHandling = 31998,
         errGeocomGlobal = 31999,
         errVBinternealError = 32000,
+        errGeocomInternal = errGeocomGlobal,
+        errVBInternal = errVBinternealError,
     }
 
     [ComVisible(true)]

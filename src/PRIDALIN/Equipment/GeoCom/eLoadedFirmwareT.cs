@@ -1,4 +1,3 @@
-using PRIDALIN.GeoComLibrary;
 namespace PRIDALIN.Equipment.GeoCom
 	{
 		/// <summary>

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices; 
-using PRIDALIN.GeoComLibrary;
 namespace PRIDALIN.Equipment.GeoCom
 	{
 		/// <summary>
@@ -13,6 +12,7 @@ namespace PRIDALIN.Equipment.GeoCom
 					/// </summary>
 					OFF, 
 					ON_, 
-					REBOOT
+					REBOOT,
+					OFF_ = OFF
 				}
 }

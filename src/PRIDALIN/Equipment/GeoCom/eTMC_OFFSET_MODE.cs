@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices; 
-using PRIDALIN.GeoComLibrary;
 namespace PRIDALIN.Equipment.GeoCom
 	{
 		/// <summary>

@@ -1,6 +1,5 @@
 using System; 
 using System.Runtime.InteropServices; 
-using PRIDALIN.GeoComLibrary;
 namespace PRIDALIN.Equipment.GeoCom
 	{
 		/// <summary>
