@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ConstructionDataManager.JobPick;
+using Xunit;
+
+namespace ConstructionDataManager.Tests
+{
+    public class TransferTests
+    {
+        private const string P1 = "*11....+0000000000000P01 81..40+0000000001000500 82..40+0000000002000250 83..46-0000000000012345 71....+000000000000KERB ";
+        private const string P2 = "*11....+0000000000000P02 81..40+0000000001010000 82..40+0000000002005000 83..40+0000000000000500 71....+0000000000000000 ";
+
+        private static MainForm WithPoints(params string[] gsiLines)
+        {
+            MainForm form = App.Start();
+            int erased = 0;
+            App.List(form).AppendPointsFromTextGSI(new ArrayList(gsiLines), ref erased);
+            return form;
+        }
+
+        private static bool NewJob(Form form, string name)
+        {
+            if (!(form is JobPickForm))
+                return false;
+            Ui.Find<TextBox>(form).Text = name;
+            Ui.ClickButton(form, "OK");
+            return true;
+        }
+
+        [Fact]
+        public void UploadSendsTheListIntoANewJob()
+        {
+            Instrument sim = new Instrument();
+            MainForm form = WithPoints(P1, P2);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "SITE"));
+            form.Dispose();
+
+            Assert.Empty(Ui.Messages);
+            Assert.Equal(new[] { "name=SITE", "F " + P1.TrimEnd(), "F " + P2.TrimEnd() }, sim.JobLines(1).Select(l => l.TrimEnd()));
+        }
+
+        [Fact]
+        public void DownloadLoadsAJobsMeasuredBlocksIntoTheList()
+        {
+            Instrument sim = new Instrument();
+            sim.Job(1, "SITE", "F " + P2, "M " + P1, "M " + P1);
+            MainForm form = App.Start();
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f =>
+            {
+                if (!(f is JobPickDnlForm))
+                    return false;
+                foreach (Control c in f.Controls)
+                    if ("M1".Equals(c.Tag))
+                        ((Button)c).PerformClick();
+                return true;
+            });
+            ArrayList points = App.List(form).GetAllPointData();
+            form.Dispose();
+
+            Assert.Equal(new[] { "P01", "P01 (1)" }, points.Cast<PointData>().Select(p => p.PointID));
+            PointData first = (PointData)points[0];
+            Assert.Equal(1000.5, first.East.ToMetre(), 3);
+            Assert.Equal(-1.2345, first.Height.ToMetre(), 4);
+            Assert.Equal("KERB", first.Descriptor);
+        }
+    }
+}
