@@ -66,5 +66,78 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(-1.2345, first.Height.ToMetre(), 4);
             Assert.Equal("KERB", first.Descriptor);
         }
+
+        private static bool PickJob(Form form, string name)
+        {
+            if (!(form is JobPickForm))
+                return false;
+            ListBox jobs = Ui.Find<ListBox>(form);
+            jobs.SelectedIndex = jobs.FindStringExact(name);
+            Ui.ClickButton(form, "OK");
+            return true;
+        }
+
+        [Fact]
+        public void UploadIntoAnExistingJobAsksFirstAndReplacesItsFixedPoints()
+        {
+            Instrument sim = new Instrument();
+            sim.Job(1, "OLD", "F " + P2, "M " + P2);
+            MainForm form = WithPoints(P1);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => PickJob(f, "OLD"));
+            form.Dispose();
+
+            Assert.Equal(new[] { "Be carefull. All coordinates on the fixpoint job will be deleted!\nDo you really want to do this?" }, Ui.Messages);
+            Assert.Equal(new[] { "name=OLD", "M " + P2.TrimEnd(), "F " + P1.TrimEnd() }, sim.JobLines(1).Select(l => l.TrimEnd()));
+        }
+
+        [Fact]
+        public void UploadTriesTheNextJobNumberWhileTheInstrumentSaysItIsTaken()
+        {
+            Instrument sim = new Instrument();
+            sim.Job(1, "");
+            MainForm form = WithPoints(P1);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "NEW"));
+            form.Dispose();
+
+            Assert.Equal(new[] { "name=NEW", "F " + P1.TrimEnd() }, sim.JobLines(2).Select(l => l.TrimEnd()));
+        }
+
+        [Fact]
+        public void UploadStopsWhenTheMemoryIsFullAndSaysHowManyPointsWentIn()
+        {
+            Instrument sim = new Instrument("capacity = 1");
+            MainForm form = WithPoints(P1, P2);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "FULL"));
+            form.Dispose();
+
+            Assert.Equal(new[] { "1 points are sent" }, Ui.Messages);
+            Assert.Equal(2, sim.JobLines(1).Length);
+        }
+
+        [Fact]
+        public void AnEmptyPointIdIsRefusedBeforeTheInstrumentIsAsked()
+        {
+            Instrument sim = new Instrument();
+            MainForm form = WithPoints(P1, "*11....+0000000000000000 81..40+0000000000012000 82..40+0000000000022000 71....+0000000000000000 ");
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"));
+            form.Dispose();
+
+            Assert.Equal(new[] { "PointID must not be empty." }, Ui.Messages);
+            Assert.False(File.Exists(Path.Combine(sim.Dir, "instrument.cfg")));
+        }
+
+        [Fact]
+        public void ASilentPortAndAnInstrumentThatIsNoBuilderAreReported()
+        {
+            new Instrument("port = 1");
+            MainForm form = App.Start();
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"));
+            Assert.Equal(new[] { "Connection failed" }, Ui.Messages);
+
+            new Instrument("name = Surveyor 100");
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"));
+            form.Dispose();
+            Assert.Equal(new[] { "This instrument is not supported" }, Ui.Messages);
+        }
     }
 }
