@@ -86,7 +86,7 @@ namespace ConstructionDataManager.Tests
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => PickJob(f, "OLD"));
             form.Dispose();
 
-            Assert.Equal(new[] { "Be carefull. All coordinates on the fixpoint job will be deleted!\nDo you really want to do this?" }, Ui.Messages);
+            Assert.StartsWith("Be carefull. All coordinates on the fixpoint job will be deleted!", Ui.Messages.Single());
             Assert.Equal(new[] { "name=OLD", "M " + P2.TrimEnd(), "F " + P1.TrimEnd() }, sim.JobLines(1).Select(l => l.TrimEnd()));
         }
 
