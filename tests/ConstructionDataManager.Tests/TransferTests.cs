@@ -48,15 +48,7 @@ namespace ConstructionDataManager.Tests
             Instrument sim = new Instrument();
             sim.Job(1, "SITE", "F " + P2, "M " + P1, "M " + P1);
             MainForm form = App.Start();
-            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f =>
-            {
-                if (!(f is JobPickDnlForm))
-                    return false;
-                foreach (Control c in f.Controls)
-                    if ("M1".Equals(c.Tag))
-                        ((Button)c).PerformClick();
-                return true;
-            });
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f => ChooseDownload(f, "M1"));
             ArrayList points = App.List(form).GetAllPointData();
             form.Dispose();
 
@@ -65,6 +57,16 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(1000.5, first.East.ToMetre(), 3);
             Assert.Equal(-1.2345, first.Height.ToMetre(), 4);
             Assert.Equal("KERB", first.Descriptor);
+        }
+
+        private static bool ChooseDownload(Form form, string tag)
+        {
+            if (!(form is JobPickDnlForm))
+                return false;
+            foreach (Control c in form.Controls)
+                if (tag.Equals(c.Tag))
+                    ((Button)c).PerformClick();
+            return true;
         }
 
         private static bool PickJob(Form form, string name)
@@ -138,6 +140,22 @@ namespace ConstructionDataManager.Tests
             Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"));
             form.Dispose();
             Assert.Equal(new[] { "This instrument is not supported" }, Ui.Messages);
+        }
+
+        [Fact]
+        public void UsbConnectsOnlyWhileTheDeviceIsAttached()
+        {
+            new Instrument("usb = 0");
+            MainForm form = App.Start(Constants.CONTYPE.USB);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"));
+            Assert.Equal(new[] { "Connection failed" }, Ui.Messages);
+
+            Instrument sim = new Instrument("usb = 1", "port = 5");
+            sim.Job(1, "USB", "F " + P2);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f => ChooseDownload(f, "F1"));
+            ArrayList points = App.List(form).GetAllPointData();
+            form.Dispose();
+            Assert.Equal("P02", ((PointData)points.Cast<PointData>().Single()).PointID);
         }
     }
 }
