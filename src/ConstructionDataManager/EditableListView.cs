@@ -1705,8 +1705,8 @@ namespace ConstructionDataManager
 
         #region AppendPointsFromText
         /// <summary>
-        /// Lines are split on '\r' only; with CRLF text each later line starts with '\n', which
-        /// AppendPoint removes. The delimiter is guessed once from the first non-blank line: tab if
+        /// Lines end with CRLF, CR or LF, so text written where Environment.NewLine is LF reads
+        /// back line by line. The delimiter is guessed once from the first non-blank line: tab if
         /// it contains one, otherwise space. Blank lines before that line are skipped; later blank
         /// lines yield no row.
         /// </summary>
@@ -1745,7 +1745,7 @@ namespace ConstructionDataManager
 
                 char[] delimiter = null;
                 // Split at separators
-                string[] lines = text.Split('\r');
+                string[] lines = text.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None);
                 foreach (string line in lines)
                 {
                     if (this.listView.Items.Count >= maxPoints)

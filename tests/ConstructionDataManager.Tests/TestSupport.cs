@@ -74,6 +74,31 @@ namespace ConstructionDataManager.Tests
             }
         }
 
+        public static bool IsFileDialog(Form form)
+        {
+            return form.GetType().FullName.EndsWith("CommonDialog+DialogForm");
+        }
+
+        /// <summary>
+        /// Answers an open or save file dialog: the file name box gets the name returned by name
+        /// (which is handed the name the dialog suggests), then Open or Save is clicked.
+        /// </summary>
+        public static bool AnswerFileDialog(Form form, Func<string, string> name)
+        {
+            if (!IsFileDialog(form))
+                return false;
+            foreach (Control c in form.Controls)
+            {
+                ComboBox box = c as ComboBox;
+                if (box != null && box.DropDownStyle != ComboBoxStyle.DropDownList && !(box.GetType().Name == "DirComboBox"))
+                    box.Text = name(box.Text);
+            }
+            foreach (Control c in form.Controls)
+                if (c is Button && (c.Text == "Save" || c.Text == "Open"))
+                    ((Button)c).PerformClick();
+            return true;
+        }
+
         public static object Field(object target, string name)
         {
             Type type = target.GetType();

@@ -1,0 +1,5 @@
+Field report {JOB}
+Point ID	East	North	Height
+[POINT]
+{ID}	{E}	{N}	{H}
+[END]
