@@ -1171,8 +1171,9 @@ namespace ConstructionDataManager
         #region Privates TAB and BACKTAB while editing
         /// <summary>
         /// Tab moves right; past the last visible column it wraps to column 0 of the next row,
-        /// appending a row after the last one. Shift+Tab moves left; before column 0 it wraps to
-        /// the last column of the previous row, and from the first row to the last row.
+        /// appending a row after the last one while the point limit allows. Shift+Tab moves left;
+        /// before column 0 it wraps to the last column of the previous row, and from the first
+        /// row to the last row.
         /// </summary>
         private void StartNextEdit(bool forward)
         {
@@ -1185,6 +1186,12 @@ namespace ConstructionDataManager
                     this.currListViewItemIndex++;
                     if (this.currListViewItemIndex >= this.listView.Items.Count)
                     {
+                        // The point limit holds here as for the insert buttons.
+                        if (this.listView.Items.Count >= maxPoints)
+                        {
+                            User32.MessageBeep(0xFFFFFFFF);
+                            return;
+                        }
                         this.AppendItem();
                     }
                     this.currListViewItem = this.listView.Items[this.currListViewItemIndex];
@@ -2468,8 +2475,8 @@ namespace ConstructionDataManager
         public void ChangeLanguage()
         {
             this.listView.Columns[0].Text = Language.GetText("B_DATA_POINT_ID", "Point ID");
-			this.listView.Columns[1].Text = Language.GetText("B_DATA_NORTH", "North");
-        	this.listView.Columns[2].Text = Language.GetText("B_DATA_EAST", "East");
+            // The coordinate titles follow the coordinate order.
+            this.ChangeCoordinates();
         	if (this.heightSubItemIndex != -1)
         	{
                 this.listView.Columns[this.heightSubItemIndex].Text = Language.GetText("B_DATA_HEIGHT", "Height");

@@ -196,6 +196,7 @@ namespace ConstructionDataManager.Tests
         public static MainForm Start(Constants.CONTYPE contype = Constants.CONTYPE.SERIAL, int portIndex = 0, Baudrate baudrate = Baudrate.Baud19200)
         {
             Control.CheckForIllegalCrossThreadCalls = false;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
             RegistryAccess.WriteLanguage("English");
             RegistryAccess.WriteSettings(new General());
             Communication settings = Communication;
