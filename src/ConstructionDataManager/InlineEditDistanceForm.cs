@@ -120,21 +120,21 @@ namespace ConstructionDataManager
 			return saved;
 		}
 
+		/// <summary>
+		/// The box is the only field, so Tab and Shift+Tab always save and hand focus back to the
+		/// host; on bad input the box keeps focus.
+		/// </summary>
 		protected override bool ProcessTabKey(bool forward)
 		{
-			if (tbValue.Focused)
+			if (SaveOrBeep())
 			{
-				if (SaveOrBeep())
+				System.EventHandler handler = forward ? TabClicked : BackTabClicked;
+				if (handler != null)
 				{
-					System.EventHandler handler = forward ? TabClicked : BackTabClicked;
-					if (handler != null)
-					{
-						handler(this, System.EventArgs.Empty);
-					}
+					handler(this, System.EventArgs.Empty);
 				}
-				return true;
 			}
-			return base.ProcessTabKey(forward);
+			return true;
 		}
 
 		private void InlineEditDistanceForm_Deactivate(object sender, System.EventArgs e)

@@ -112,6 +112,11 @@ namespace ConstructionDataManager.Tests
             throw new MissingFieldException(target.GetType().Name, name);
         }
 
+        public static void SetField(object target, string name, object value)
+        {
+            target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);

@@ -1,0 +1,154 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ConstructionDataManager.Tests
+{
+    /// <summary>Editing the point list: insert buttons, inline editors, Tab, clipboard, point limit.</summary>
+    public class EditingTests
+    {
+        private static Form Editor(EditableListView list)
+        {
+            return (Form)Ui.Field(list, "inlineEditControl");
+        }
+
+        private static void Type(EditableListView list, string text)
+        {
+            Ui.Find<TextBox>(Editor(list)).Text = text;
+        }
+
+        private static void Tab(EditableListView list, bool forward = true)
+        {
+            Ui.Call(Editor(list), "ProcessTabKey", forward);
+        }
+
+        private static PointData Point(MainForm form, int index)
+        {
+            return (PointData)App.List(form).GetAllPointData()[index];
+        }
+
+        [Fact]
+        public void AppendOpensTheIdEditorWithTheNextIdAndTabMovesThroughTheDistanceCells()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            Ui.ClickButton(list, "Insert point at the end");
+            Assert.Equal("1", Point(form, 0).PointID);
+            Type(list, " a009 ");
+            Tab(list);
+            Assert.Equal("A009", Point(form, 0).PointID);
+            Assert.IsType<InlineEditDistanceForm>(Editor(list));
+            Type(list, "1000,5");
+            Tab(list);
+            Type(list, "2000.25");
+            Tab(list);
+            Type(list, "abc");
+            Tab(list);
+            Assert.True(Point(form, 0).Height.IsNull);
+            Type(list, "");
+            Tab(list);
+            Type(list, "kerb");
+            Ui.ClickButton(Editor(list), "OK");
+
+            Ui.ClickButton(list, "Insert point at the end");
+            Ui.ClickButton(Editor(list), "Cancel");
+            form.Dispose();
+
+            Assert.Equal(1000.5, Point(form, 0).East.ToMetre(), 3);
+            Assert.Equal(2000.25, Point(form, 0).North.ToMetre(), 3);
+            Assert.Equal("KERB", Point(form, 0).Descriptor);
+            Assert.Equal("A010", Point(form, 1).PointID);
+        }
+
+        [Fact]
+        public void ATakenIdIsRefusedAndTheEditorReopens()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            Ui.ClickButton(list, "Insert point at the end");
+            Ui.ClickButton(Editor(list), "OK");
+            Ui.ClickButton(list, "Insert point at the end");
+            Type(list, "1");
+            Ui.Run(() => Ui.ClickButton(Editor(list), "OK"));
+            Assert.Equal(new[] { "PointID is not unique." }, Ui.Messages);
+            Assert.Equal("2", Point(form, 1).PointID);
+            Assert.IsType<InlineEditString16>(Editor(list));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void FeetInchSixteenthsAreEditedInTheirOwnEditor()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            Settings.General settings = (Settings.General)list.GeneralSettings.Clone();
+            settings.DisplayUnit = DisplayUnit.USFeetInch16;
+            list.GeneralSettings = settings;
+            Ui.ClickButton(list, "Insert point at the end");
+            Tab(list);
+            Form editor = Editor(list);
+            Assert.IsType<InlineEditFeetInch16Form>(editor);
+            TextBox[] boxes = editor.Controls.OfType<TextBox>().OrderBy(b => b.Left).ToArray();
+            boxes[0].Text = "3";
+            boxes[1].Text = "4";
+            boxes[2].Text = "8";
+            Ui.ClickButton(editor, "OK");
+            form.Dispose();
+            Assert.Equal(3 + 4.5 / 12, Point(form, 0).East.ToUSFeet(), 6);
+        }
+
+        [Fact]
+        public void TwentyPointsAreTheLimitOnEveryWayToAddOne()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            ArrayList lines = new ArrayList();
+            for (int i = 1; i <= 25; i++)
+                lines.Add(string.Format("*11....+{0:0000000000000000} 81..40+0000000000001000 82..40+0000000000002000 ", i));
+            int erased = 0;
+            list.AppendPointsFromTextGSI(lines, ref erased);
+            Assert.Equal(20, list.ItemsCount);
+
+            Ui.ClickButton(list, "Insert point at the end");
+            Assert.Equal(20, list.ItemsCount);
+
+            ListView listView = (ListView)Ui.Field(list, "listView");
+            // the descriptor cell of the last row, as a double-click there would choose it
+            Ui.SetField(list, "currListViewItemIndex", 19);
+            Ui.SetField(list, "currListViewSubItemIndex", 4);
+            Ui.SetField(list, "currListViewItem", listView.Items[19]);
+            Ui.Call(list, "StartEdit", true);
+            Tab(list);
+            Assert.Equal(20, list.ItemsCount);
+
+            Clipboard.SetText("X1\t1\t2\r\n");
+            Ui.Menu(form, "menuEdit_Paste_Click");
+            form.Dispose();
+            Assert.Equal(20, list.ItemsCount);
+        }
+
+        [Fact]
+        public void CopyPasteAppendsTheRowsWithTheirIdsClearedAndCutDeletesThem()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            int erased = 0;
+            list.AppendPointsFromTextGSI(new ArrayList(PointFileTests.Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)), ref erased);
+            Ui.Menu(form, "menuEdit_SelectAll_Click");
+            Ui.Menu(form, "menuEdit_Copy_Click");
+            Ui.Run(() => Ui.Menu(form, "menuEdit_Paste_Click"));
+            Assert.Equal(new[] { "Duplicate PointID's detected. All duplicates set to empty." }, Ui.Messages);
+            Assert.Equal(new[] { "P01", "P02", "", "" }, PointFileTests.Ids(form));
+            Assert.Equal("KERB", Point(form, 2).Descriptor);
+
+            list.DeselectAll();
+            ((ListView)Ui.Field(list, "listView")).Items[0].Selected = true;
+            Ui.Menu(form, "menuEdit_Cut_Click");
+            Assert.Equal(new[] { "P02", "", "" }, PointFileTests.Ids(form));
+            Assert.Contains("P01", Clipboard.GetText());
+            form.Dispose();
+        }
+    }
+}
