@@ -224,7 +224,7 @@ namespace ConstructionDataManager.FileUpload
                 foreach (String file in files) {
                     // Strips the path, e.g. "C:\k\a.key" gives "a.key". Only the bare name is
                     // listed and stored.
-                    int len = file.LastIndexOf('\\') + 1;
+                    int len = file.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                     string fileName = file;
                     //Delete path from filename
                     if (file.Length > len)

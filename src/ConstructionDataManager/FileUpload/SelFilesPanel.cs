@@ -122,7 +122,7 @@ namespace ConstructionDataManager.FileUpload {
                     // This keeps only the file name, e.g. "C:\fw\builder_lang_de.fw" becomes
                     // "builder_lang_de.fw". With no backslash, index is 0 and the whole string is
                     // used.
-                    int index = filestr.LastIndexOf('\\') + 1;
+                    int index = filestr.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                     String str = filestr;
                     if (filestr.Length > index)
                         str = filestr.Substring(index); //filename

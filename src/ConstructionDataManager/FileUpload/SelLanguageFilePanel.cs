@@ -283,7 +283,7 @@ namespace ConstructionDataManager.FileUpload
                 {
                     // Strips the path. "C:\fw\a.fw" has its last '\' at index 5, so len is 6 and
                     // fileName is "a.fw". With no '\', len is 0 and the whole name is kept.
-                    int len = file.LastIndexOf('\\') + 1;
+                    int len = file.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                     String fileName = file;
                     //Delete path from filename
                     if(file.Length > len)

@@ -53,12 +53,12 @@ namespace ConstructionDataManager.FileUpload
             comboBox_Databits.SelectedIndex = (int)m_Settings.Databits;
             comboBox_Stopbits.SelectedIndex = (int)m_Settings.Stopbits;
 
-            comboBox_Port.SelectedIndexChanged += delegate { m_Settings.PortIndex = comboBox_Port.SelectedIndex; updateNextButtonStatus(); };
+            comboBox_Port.SelectedIndexChanged += delegate { m_Settings.PortIndex = comboBox_Port.SelectedIndex; EnableNext(); };
             comboBox_Baudrate.SelectedIndexChanged += delegate
             {
                 if (comboBox_Baudrate.SelectedIndex >= 0)
                     m_Settings.Baudrate = (Baudrate)Array.IndexOf(Constants.baudrates, comboBox_Baudrate.SelectedItem.ToString());
-                updateNextButtonStatus();
+                EnableNext();
             };
             comboBox_Parity.SelectedIndexChanged += delegate { m_Settings.Parity = (Parity)comboBox_Parity.SelectedIndex; };
             comboBox_Databits.SelectedIndexChanged += delegate { m_Settings.Databits = (Databits)comboBox_Databits.SelectedIndex; };
@@ -93,6 +93,11 @@ namespace ConstructionDataManager.FileUpload
                     comboBox_Baudrate.Items.Add(baudrate.Key);
             }
             comboBox_Baudrate.SelectedItem = current;
+            EnableNext();
+        }
+
+        private void EnableNext()
+        {
             m_Parent.enableNextButton(comboBox_Port.SelectedIndex >= 0 && comboBox_Baudrate.SelectedIndex >= 0);
         }
 

@@ -1,0 +1,201 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ConstructionDataManager.FileUpload;
+using ConstructionDataManager.Settings;
+using Xunit;
+
+namespace ConstructionDataManager.Tests
+{
+    /// <summary>Options ▸ Communication Parameters and Tools ▸ Software Upload (FileUploadWizard).</summary>
+    public class WizardTests : IDisposable
+    {
+        private static readonly string ConfigDir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Alrinor Construction Data Manager\";
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N"));
+
+        public WizardTests()
+        {
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>
+        /// Writes a .fw file by the header layout the wizard reads: log name, packed version
+        /// version.release.0.build, and for language files the language name after the header.
+        /// </summary>
+        internal static string FwFile(string folder, string name, string logName, int version, int release, int build, string language = null, int bodyLength = 1000)
+        {
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(stream);
+            byte[] log = Encoding.UTF8.GetBytes(logName);
+            w.Write((ushort)(40 + log.Length));
+            w.Write((ushort)0x179);
+            w.Write((ushort)1);
+            w.Write((ushort)1);
+            w.Write((byte)log.Length);
+            w.Write(log);
+            w.Write((uint)bodyLength);
+            w.Write((ushort)0);
+            w.Write((uint)0);
+            w.Write((byte)1);
+            w.Write((byte)1);
+            w.Write((ushort)0);
+            w.Write((uint)((version << 26) | (release << 19) | build));
+            w.Write((byte)31);
+            w.Write((byte)12);
+            w.Write((ushort)2013);
+            w.Write((byte)0);
+            w.Write((uint)0);
+            w.Write((uint)0);
+            w.Write(new byte[8]);
+            if (language != null)
+            {
+                w.Write((byte)language.Length);
+                w.Write(Encoding.UTF8.GetBytes(language));
+            }
+            w.Write(new byte[bodyLength]);
+            string path = Path.Combine(folder, name);
+            File.WriteAllBytes(path, stream.ToArray());
+            return path;
+        }
+
+        private static Control Page(Form wizard)
+        {
+            return wizard.Controls.OfType<UserControl>().Single();
+        }
+
+        private static void Choose(ComboBox box, string text)
+        {
+            box.SelectedIndex = box.FindStringExact(text);
+        }
+
+        private static ComboBox[] Combos(Control page)
+        {
+            return page.Controls.OfType<ComboBox>().OrderBy(c => c.Top).ToArray();
+        }
+
+        private static void Connection(Form wizard, string model, string button)
+        {
+            Choose(Combos(Page(wizard))[0], model);
+            Page(wizard).Controls.OfType<Button>().Single(b => b.Text.StartsWith(button)).PerformClick();
+        }
+
+        private static void Next(Form wizard)
+        {
+            Ui.ClickButton(wizard, ((Button)Ui.Field(wizard, "button_Next")).Text);
+        }
+
+        [Fact]
+        public void CommunicationParametersAreSavedAndOfferRatesUpToTheModelsLimit()
+        {
+            MainForm form = App.Start();
+            string[] rates = null;
+            Ui.Run(() => Ui.Menu(form, "menuOptions_ComSettings_Click"), f =>
+            {
+                if (!(f is FileUploadWizard))
+                    return false;
+                Connection(f, "Builder 300 series", "Serial");
+                ComboBox[] serial = Combos(Page(f));
+                serial[0].SelectedIndex = 2;
+                rates = serial[1].Items.Cast<string>().ToArray();
+                Choose(serial[1], "57600");
+                Next(f);
+                return true;
+            });
+            string connection = ((ToolStripItem)Ui.Field(form, "toolStripStatusConnection")).Text;
+            form.Dispose();
+
+            Assert.Equal(new[] { "2400", "4800", "9600", "19200", "38400", "57600" }, rates);
+            string[] saved = File.ReadAllLines(ConfigDir + "commsettings.cfg");
+            Assert.Contains("portIndex = 2;", saved);
+            Assert.Contains("baudrate = 57600;", saved);
+            Assert.Contains("contype = serial;", saved);
+            Assert.Contains("device = 300;", File.ReadAllLines(ConfigDir + "wizardSettings.cfg"));
+            Assert.Equal("Connection: \"Serial\"", connection);
+            Assert.Equal(57600u, CommunicationSettings.GetSettings().BaudrateValue);
+        }
+
+        private static Control Label(Form wizard, string text)
+        {
+            return Page(wizard).Controls.OfType<Label>().FirstOrDefault(l => l.Text.Contains(text));
+        }
+
+        [Fact]
+        public void SoftwareUploadInstallsTheChosenFilesAndRestartsTheInstrument()
+        {
+            Instrument sim = new Instrument("version = 2.5.10", "number = 123456");
+            string fw = Directory.CreateDirectory(Path.Combine(dir, "fw")).FullName;
+            string edm = Directory.CreateDirectory(Path.Combine(dir, "edm")).FullName;
+            string keys = Directory.CreateDirectory(Path.Combine(dir, "keys")).FullName;
+            FwFile(fw, "BUILDER_509.fw", "Firmware", 2, 5, 10);
+            FwFile(fw, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English");
+            FwFile(fw, "BUILDER_LANG_de.fw", "Language", 2, 5, 10, "Deutsch");
+            FwFile(fw, "BUILDER_LANG_old.fw", "Language", 2, 4, 10, "Francais");
+            FwFile(edm, "BUILDER_EDM_1.fw", "DR DRL FW", 1, 0, 3);
+            File.WriteAllText(Path.Combine(keys, "BUILDER_123456.key"), "KEY");
+            File.WriteAllText(Path.Combine(keys, "BUILDER_999999.key"), "OTHER");
+            Directory.CreateDirectory(ConfigDir);
+            File.WriteAllLines(ConfigDir + "wizardSettings.cfg", new[] { "device = 500;", "fwFilePath = " + fw + ";", "edmFilePath = " + edm + ";", "keyFilePath = " + keys + ";" });
+
+            MainForm form = App.Start();
+            string[] languages = null, keyFiles = null;
+            string status = null, chosen = null;
+            bool started = false;
+            DateTime restartShown = DateTime.MaxValue;
+            Ui.Run(() => Ui.Menu(form, "menuTools_SWUpload_Click"), f =>
+            {
+                if (!(f is FileUploadWizard))
+                    return false;
+                if (!started)
+                {
+                    started = true;
+                    Connection(f, "Builder 500 series", "Serial");
+                    Next(f);
+                    CheckBox[] types = Page(f).Controls.OfType<CheckBox>().ToArray();
+                    types.Single(c => c.Text == "System Firmware").Checked = true;
+                    types.Single(c => c.Text == "EDM Firmware").Checked = true;
+                    types.Single(c => c.Text == "License Keys").Checked = true;
+                    Next(f);
+                    ComboBox[] files = Combos(Page(f));
+                    files[0].SelectedIndex = 1;
+                    languages = files[1].Items.Cast<string>().Where(l => l.Length > 0).ToArray();
+                    files[1].SelectedIndex = 1;
+                    chosen = (string)files[1].SelectedItem;
+                    Next(f);
+                    Ui.Find<ListBox>(Page(f)).SetSelected(0, true);
+                    Next(f);
+                    keyFiles = Ui.Find<ListBox>(Page(f)).Items.Cast<string>().ToArray();
+                    Ui.Find<ListBox>(Page(f)).SetSelected(0, true);
+                    Next(f);
+                    Next(f);
+                    Ui.ClickButton(Page(f), "Start Upload");
+                    return false;
+                }
+                Control current = Label(f, "File 1/");
+                if (current != null && current.Text.Contains("Target will be restarted") && restartShown == DateTime.MaxValue)
+                    restartShown = DateTime.Now;
+                if (DateTime.Now - restartShown < TimeSpan.FromSeconds(5))
+                    return false;
+                status = current.Text;
+                Next(f);
+                return true;
+            });
+            form.Dispose();
+
+            Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_de.fw", "/2.5.0.10/BUILDER_LANG_en.fw" }, languages.OrderBy(l => l));
+            Assert.Equal(new[] { "BUILDER_123456.key" }, keyFiles);
+            Assert.Contains("File 4/4", status);
+            Assert.Contains("DONE!", status);
+            string[] installed = Directory.GetFiles(Path.Combine(sim.Dir, "installed")).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+            Assert.Equal(new[] { "BUILDER_123456.key", "BUILDER_509.fw", "BUILDER_EDM_1.fw", chosen.Substring("/2.5.0.10/".Length) }, installed);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(fw, "BUILDER_509.fw")), File.ReadAllBytes(Path.Combine(sim.Dir, "installed", "BUILDER_509.fw")));
+        }
+    }
+}
