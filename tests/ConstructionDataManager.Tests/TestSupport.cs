@@ -27,21 +27,30 @@ namespace ConstructionDataManager.Tests
         {
             Messages.Clear();
             HashSet<Form> done = new HashSet<Form>();
+            HashSet<Form> busy = new HashSet<Form>();
             Timer timer = new Timer();
             timer.Interval = 50;
+            // The answer is posted, not run inside the tick, so that a dialog it opens in turn
+            // is answered by later ticks.
             timer.Tick += delegate
             {
                 foreach (Form form in new List<Form>(OpenForms()))
                 {
-                    if (form is MainForm || !form.Visible || done.Contains(form))
+                    if (form is MainForm || !form.Visible || done.Contains(form) || busy.Contains(form))
                         continue;
-                    if (answer != null && answer(form))
-                        done.Add(form);
-                    else if (IsMessageBox(form))
+                    busy.Add(form);
+                    form.BeginInvoke((MethodInvoker)delegate
                     {
-                        done.Add(form);
-                        Click(form, null);
-                    }
+                        bool handled = answer != null && answer(form);
+                        if (!handled && IsMessageBox(form))
+                        {
+                            Click(form, null);
+                            handled = true;
+                        }
+                        if (handled)
+                            done.Add(form);
+                        busy.Remove(form);
+                    });
                 }
             };
             timer.Start();

@@ -197,5 +197,45 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(new[] { "BUILDER_123456.key", "BUILDER_509.fw", "BUILDER_EDM_1.fw", chosen.Substring("/2.5.0.10/".Length) }, installed);
             Assert.Equal(File.ReadAllBytes(Path.Combine(fw, "BUILDER_509.fw")), File.ReadAllBytes(Path.Combine(sim.Dir, "installed", "BUILDER_509.fw")));
         }
+
+        private string[] LanguagesOffered(string instrumentName)
+        {
+            new Instrument("name = " + instrumentName, "version = 2.5.10");
+            FwFile(dir, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English");
+            FwFile(dir, "BUILDER_LANG_fr.fw", "Language", 2, 5, 10, "French");
+            FwFile(dir, "BUILDER_LANG_de.fw", "Language", 2, 5, 10, "Deutsch");
+            FwFile(dir, "BUILDER_LANG_it.fw", "Language", 2, 5, 100, "Italiano");
+            FwFile(dir, "BUILDER_LANG_fi.fw", "Language", 2, 4, 10, "Suomi");
+            Directory.CreateDirectory(ConfigDir);
+            File.WriteAllLines(ConfigDir + "wizardSettings.cfg", new[] { "device = 200;", "fwFilePath = " + dir + ";" });
+            MainForm form = App.Start();
+            string[] offered = null;
+            Ui.Run(() => Ui.Menu(form, "menuTools_SWUpload_Click"), f =>
+            {
+                if (!(f is FileUploadWizard))
+                    return false;
+                Connection(f, "Builder 200 series", "Serial");
+                Next(f);
+                if (Page(f) is SelFileTypesPanel)
+                {
+                    Page(f).Controls.OfType<CheckBox>().Single(c => c.Text == "Languages").Checked = true;
+                    Next(f);
+                    offered = Combos(Page(f))[0].Items.Cast<string>().Where(l => l.Length > 0).OrderBy(l => l).ToArray();
+                }
+                Ui.ClickButton(f, "Cancel");
+                return true;
+            });
+            form.Dispose();
+            return offered;
+        }
+
+        [Fact]
+        public void LanguagesFollowTheInstrumentsVersionAndTheReducedSetOfBuilder226()
+        {
+            Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_de.fw", "/2.5.0.10/BUILDER_LANG_en.fw", "/2.5.0.10/BUILDER_LANG_fr.fw", "/2.5.0.100/BUILDER_LANG_it.fw" }, LanguagesOffered("Builder 209"));
+            Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_en.fw", "/2.5.0.10/BUILDER_LANG_fr.fw" }, LanguagesOffered("Builder 226"));
+            Assert.Null(LanguagesOffered("Surveyor 100"));
+            Assert.Equal(new[] { "This instrument is not supported" }, Ui.Messages);
+        }
     }
 }
