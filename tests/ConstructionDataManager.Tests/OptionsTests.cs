@@ -88,5 +88,26 @@ namespace ConstructionDataManager.Tests
                 Assert.Equal(codeKeys, fileKeys);
             }
         }
+
+        [Fact]
+        public void HelpOpensTheLanguagesFileOrFallsBackToEnglishAndSaysWhenNoneIsThere()
+        {
+            MainForm form = App.Start();
+            string[] chosen = new[] { "Deutsch", "Magyarul", "Chinese" }.Select(language =>
+            {
+                Ui.Call(form, "ChangeCurrentLanguage", language);
+                return Language.GetOnlineHelpFilename();
+            }).ToArray();
+            Assert.Equal(new[] { "ConstrDataManager-online-Help-ge.chm", "ConstrDataManager-online-Help-en.chm", "ConstrDataManager-online-Help-cn.chm" }, chosen);
+            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ConstrDataManager-online-Help-en.chm")));
+
+            Ui.Call(form, "ChangeCurrentLanguage", "English");
+            string workDir = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Ui.Run(() => Ui.Menu(form, "menuHelp_Help_Click"));
+            Environment.CurrentDirectory = workDir;
+            form.Dispose();
+            Assert.Equal(new[] { "Help file not found!" }, Ui.Messages);
+        }
     }
 }

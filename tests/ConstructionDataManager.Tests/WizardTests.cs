@@ -237,5 +237,36 @@ namespace ConstructionDataManager.Tests
             Assert.Null(LanguagesOffered("Surveyor 100"));
             Assert.Equal(new[] { "This instrument is not supported" }, Ui.Messages);
         }
+
+        [Fact]
+        public void CommSettingsKeepTheDefaultForAnUnlistedRateAndReadTheOtherKeys()
+        {
+            Directory.CreateDirectory(ConfigDir);
+            File.WriteAllLines(ConfigDir + "commsettings.cfg", new[] { "portIndex = 4;", "baudrate = 12345;", "parity = odd;", "databits = 7;", "stopbits = 1.5;", "", "", "contype = usb;" });
+            Communication read = CommunicationSettings.GetSettings();
+            Assert.Equal(5, read.PortNumber);
+            Assert.Equal(Baudrate.Baud19200, read.Baudrate);
+            Assert.Equal(Parity.Odd, read.Parity);
+            Assert.Equal(Databits.Data7, read.Databits);
+            Assert.Equal(Stopbits.OneAndHalf, read.Stopbits);
+            Assert.Equal(Constants.CONTYPE.USB, read.Contype);
+
+            CommunicationSettings.SaveSettings(read);
+            Assert.Equal(new[] { "portIndex = 4;", "baudrate = 19200;", "parity = odd;", "databits = 7;", "stopbits = 1.5;", "", "", "contype = usb;" }, File.ReadAllLines(ConfigDir + "commsettings.cfg"));
+        }
+
+        [Fact]
+        public void FileHeadersGiveTheirNameVersionAndLanguageAndShortFilesAreSkipped()
+        {
+            FileHeaderCheck header = new FileHeaderCheck();
+            Assert.True(header.UpdatefileInformations(FwFile(dir, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English")));
+            Assert.Equal(0x179u, header.ContentType);
+            Assert.Equal("Language", header.LogicalName);
+            Assert.Equal("2.5.0.10", header.Version);
+            Assert.Equal("English", header.Language);
+
+            File.WriteAllBytes(Path.Combine(dir, "short.fw"), new byte[39]);
+            Assert.False(header.UpdatefileInformations(Path.Combine(dir, "short.fw")));
+        }
     }
 }
