@@ -26,7 +26,7 @@ namespace ConstructionDataManager.FileUpload
 
             Label label = new Label();
             label.AutoSize = true;
-            label.Location = new System.Drawing.Point(12, 12);
+            label.Location = new System.Drawing.Point(38, 12);
             label.Text = Language.GetText("FU_TITLE_F_TYPE", "Select filetypes to install - Installation Wizard");
             this.Controls.Add(label);
         }
@@ -34,7 +34,7 @@ namespace ConstructionDataManager.FileUpload
         private void AddBox(CheckBox checkBox, string text, int y)
         {
             checkBox.AutoSize = true;
-            checkBox.Location = new System.Drawing.Point(24, y);
+            checkBox.Location = new System.Drawing.Point(50, y);
             checkBox.Text = text;
             checkBox.CheckedChanged += new EventHandler(checkBox_CheckedChanged);
             this.Controls.Add(checkBox);

@@ -33,17 +33,17 @@ namespace ConstructionDataManager.FileUpload
             comboBox_Databits.Items.AddRange(new object[] { "7 Databits", Constants.initDatabits });
             comboBox_Stopbits.Items.AddRange(new object[] { Constants.initStopBits, "1.5 Stopbits", "2   Stopbits" });
 
-            AddRow("Port:", comboBox_Port, 12);
-            AddRow("Baudrate:", comboBox_Baudrate, 44);
-            AddRow("Parity:", comboBox_Parity, 76);
-            AddRow("Databits:", comboBox_Databits, 108);
-            AddRow("Stopbits:", comboBox_Stopbits, 140);
+            AddRow("Port:", comboBox_Port, 34);
+            AddRow("Baudrate:", comboBox_Baudrate, 66);
+            AddRow("Parity:", comboBox_Parity, 98);
+            AddRow("Databits:", comboBox_Databits, 130);
+            AddRow("Stopbits:", comboBox_Stopbits, 162);
 
             label_Cancel.AutoSize = true;
-            label_Cancel.Location = new System.Drawing.Point(12, 298);
+            label_Cancel.Location = new System.Drawing.Point(38, 298);
             label_Cancel.Text = Language.GetText("INST_CLK_CANCEL", "Click Cancel to quit the Software Installation.");
             label_Next.AutoSize = true;
-            label_Next.Location = new System.Drawing.Point(12, 316);
+            label_Next.Location = new System.Drawing.Point(38, 316);
             label_Next.Text = Language.GetText("INST_CLK_NEXT", "Click Next to continue with the Software Installation Wizard.");
             this.Controls.Add(label_Cancel);
             this.Controls.Add(label_Next);
@@ -69,10 +69,10 @@ namespace ConstructionDataManager.FileUpload
         {
             Label label = new Label();
             label.AutoSize = true;
-            label.Location = new System.Drawing.Point(12, y + 3);
+            label.Location = new System.Drawing.Point(38, y + 3);
             label.Text = text;
             comboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-            comboBox.Location = new System.Drawing.Point(110, y);
+            comboBox.Location = new System.Drawing.Point(130, y);
             comboBox.Size = new System.Drawing.Size(150, 21);
             this.Controls.Add(label);
             this.Controls.Add(comboBox);

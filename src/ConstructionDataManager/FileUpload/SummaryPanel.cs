@@ -19,13 +19,13 @@ namespace ConstructionDataManager.FileUpload
             textBox_Summary.Multiline = true;
             textBox_Summary.ReadOnly = true;
             textBox_Summary.ScrollBars = ScrollBars.Vertical;
-            textBox_Summary.Location = new System.Drawing.Point(12, 12);
-            textBox_Summary.Size = new System.Drawing.Size(320, 280);
+            textBox_Summary.Location = new System.Drawing.Point(38, 12);
+            textBox_Summary.Size = new System.Drawing.Size(300, 280);
             this.Controls.Add(textBox_Summary);
 
             Label label = new Label();
             label.AutoSize = true;
-            label.Location = new System.Drawing.Point(12, 316);
+            label.Location = new System.Drawing.Point(38, 316);
             label.Text = Language.GetText("INST_CLK_NEXT", "Click Next to continue with the Software Installation Wizard.");
             this.Controls.Add(label);
         }
