@@ -44,6 +44,7 @@ namespace ConstructionDataManager.Register
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = Language.GetText("B_LBL_HEADER", "Construction Data Manager");
 			this.Controls.AddRange(new Control[] { this.lblNotice, this.btnRegisterHelp, this.btnOK });
+			this.ActiveControl = this.btnOK;
 		}
 
 		public bool AppIsRegistered
