@@ -132,10 +132,8 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void CopyPasteAppendsTheRowsWithTheirIdsClearedAndCutDeletesThem()
         {
-            MainForm form = App.Start();
+            MainForm form = App.StartWith(PointFileTests.Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
             EditableListView list = App.List(form);
-            int erased = 0;
-            list.AppendPointsFromTextGSI(new ArrayList(PointFileTests.Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)), ref erased);
             Ui.Menu(form, "menuEdit_SelectAll_Click");
             Ui.Menu(form, "menuEdit_Copy_Click");
             Ui.Run(() => Ui.Menu(form, "menuEdit_Paste_Click"));

@@ -93,9 +93,7 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void NewAndExitAskToStoreTheChangesFirst()
         {
-            MainForm form = App.Start();
-            int erased = 0;
-            App.List(form).AppendPointsFromTextGSI(new ArrayList(Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)), ref erased);
+            MainForm form = App.StartWith(Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
 
             Ui.Run(() => Ui.Menu(form, "menuFile_New_Click"), f => Ui.IsMessageBox(f) && Click(f, "Cancel"));
             Assert.Equal(2, Ids(form).Length);

@@ -227,6 +227,15 @@ namespace ConstructionDataManager.Tests
             return form;
         }
 
+        /// <summary>Starts the main window with the given GSI lines in its list.</summary>
+        public static MainForm StartWith(params string[] gsiLines)
+        {
+            MainForm form = Start();
+            int erased = 0;
+            List(form).AppendPointsFromTextGSI(new System.Collections.ArrayList(gsiLines), ref erased);
+            return form;
+        }
+
         public static Communication Communication
         {
             get { return (Communication)typeof(MainForm).GetField("communicationSettings", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null); }

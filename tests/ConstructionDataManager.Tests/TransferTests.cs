@@ -13,14 +13,6 @@ namespace ConstructionDataManager.Tests
         private const string P1 = "*11....+0000000000000P01 81..40+0000000001000500 82..40+0000000002000250 83..46-0000000000012345 71....+000000000000KERB ";
         private const string P2 = "*11....+0000000000000P02 81..40+0000000001010000 82..40+0000000002005000 83..40+0000000000000500 71....+0000000000000000 ";
 
-        private static MainForm WithPoints(params string[] gsiLines)
-        {
-            MainForm form = App.Start();
-            int erased = 0;
-            App.List(form).AppendPointsFromTextGSI(new ArrayList(gsiLines), ref erased);
-            return form;
-        }
-
         private static bool NewJob(Form form, string name)
         {
             if (!(form is JobPickForm))
@@ -34,7 +26,7 @@ namespace ConstructionDataManager.Tests
         public void UploadSendsTheListIntoANewJob()
         {
             Instrument sim = new Instrument();
-            MainForm form = WithPoints(P1, P2);
+            MainForm form = App.StartWith(P1, P2);
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "SITE"));
             form.Dispose();
 
@@ -84,7 +76,7 @@ namespace ConstructionDataManager.Tests
         {
             Instrument sim = new Instrument();
             sim.Job(1, "OLD", "F " + P2, "M " + P2);
-            MainForm form = WithPoints(P1);
+            MainForm form = App.StartWith(P1);
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => PickJob(f, "OLD"));
             form.Dispose();
 
@@ -97,7 +89,7 @@ namespace ConstructionDataManager.Tests
         {
             Instrument sim = new Instrument();
             sim.Job(1, "");
-            MainForm form = WithPoints(P1);
+            MainForm form = App.StartWith(P1);
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "NEW"));
             form.Dispose();
 
@@ -108,7 +100,7 @@ namespace ConstructionDataManager.Tests
         public void UploadStopsWhenTheMemoryIsFullAndSaysHowManyPointsWentIn()
         {
             Instrument sim = new Instrument("capacity = 1");
-            MainForm form = WithPoints(P1, P2);
+            MainForm form = App.StartWith(P1, P2);
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "FULL"));
             form.Dispose();
 
@@ -120,7 +112,7 @@ namespace ConstructionDataManager.Tests
         public void AnEmptyPointIdIsRefusedBeforeTheInstrumentIsAsked()
         {
             Instrument sim = new Instrument();
-            MainForm form = WithPoints(P1, "*11....+0000000000000000 81..40+0000000000012000 82..40+0000000000022000 71....+0000000000000000 ");
+            MainForm form = App.StartWith(P1, "*11....+0000000000000000 81..40+0000000000012000 82..40+0000000000022000 71....+0000000000000000 ");
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"));
             form.Dispose();
 

@@ -10,14 +10,6 @@ namespace ConstructionDataManager.Tests
     /// <summary>File ▸ Data Viewer: the plot's transformation and zoom rules.</summary>
     public class ViewerTests
     {
-        private static MainForm WithPoints(params string[] lines)
-        {
-            MainForm form = App.Start();
-            int erased = 0;
-            App.List(form).AppendPointsFromTextGSI(new ArrayList(lines), ref erased);
-            return form;
-        }
-
         private static float F(Form viewer, string field)
         {
             return Convert.ToSingle(Ui.Field(viewer, field));
@@ -26,7 +18,7 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void FullViewFitsEveryPointAndZoomingInStopsAtTheScaleLimit()
         {
-            MainForm form = WithPoints(
+            MainForm form = App.StartWith(
                 "*11....+0000000000000P01 81..40+0000000001000000 82..40+0000000002000000 ",
                 "*11....+0000000000000P02 81..40+0000000001040000 82..40+0000000002010000 ",
                 "*11....+0000000000000P03 81..40+0000000001020000 82..40+0000000002030000 ",
@@ -74,7 +66,7 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void AnEmptyPointIdIsRefusedBeforeTheViewerOpens()
         {
-            MainForm form = WithPoints("*11....+0000000000000000 81..40+0000000001000000 82..40+0000000002000000 ");
+            MainForm form = App.StartWith("*11....+0000000000000000 81..40+0000000001000000 82..40+0000000002000000 ");
             bool opened = false;
             Ui.Run(() => Ui.Menu(form, "menuFile_ShowBlueprint_Click"), f => f is BlueprintForm && (opened = true) && App.Close(f));
             form.Dispose();
