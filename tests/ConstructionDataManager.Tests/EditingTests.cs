@@ -148,5 +148,23 @@ namespace ConstructionDataManager.Tests
             Assert.Contains("P01", Clipboard.GetText());
             form.Dispose();
         }
+
+        [Fact]
+        public void DroppedTextIsAppendedAndDropsAreRefusedAtTheLimit()
+        {
+            MainForm form = App.Start();
+            EditableListView list = App.List(form);
+            DataObject rows = new DataObject(DataFormats.UnicodeText, "D1\t1\t2\r\nD2\t3\t4\r\n");
+            DragEventArgs drag = new DragEventArgs(rows, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.None);
+            Ui.Call(list, "EditableListView_DragEnter", list, drag);
+            Assert.Equal(DragDropEffects.Copy, drag.Effect);
+            Ui.Call(list, "EditableListView_DragDrop", list, drag);
+            Assert.Equal(new[] { "D1", "D2" }, PointFileTests.Ids(form));
+
+            list.MaxPoints = 2;
+            Ui.Call(list, "EditableListView_DragEnter", list, drag);
+            form.Dispose();
+            Assert.Equal(DragDropEffects.None, drag.Effect);
+        }
     }
 }
