@@ -36,6 +36,7 @@
 #include <ctype.h>
 #include <dirent.h>
 #include <fnmatch.h>
+#include <stdarg.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -88,10 +89,10 @@ static const char *dir(void)
 static void path(char *out, const char *fmt, ...)
 {
     char rel[512];
-    __builtin_va_list ap;
-    __builtin_va_start(ap, fmt);
+    va_list ap;
+    va_start(ap, fmt);
     vsnprintf(rel, sizeof rel, fmt, ap);
-    __builtin_va_end(ap);
+    va_end(ap);
     snprintf(out, 1024, "%s/%s", dir(), rel);
 }
 
