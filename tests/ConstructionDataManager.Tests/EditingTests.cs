@@ -102,13 +102,9 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void TwentyPointsAreTheLimitOnEveryWayToAddOne()
         {
-            MainForm form = App.Start();
+            MainForm form = App.StartWith(Enumerable.Range(1, 25)
+                .Select(i => string.Format("*11....+{0:0000000000000000} 81..40+0000000000001000 82..40+0000000000002000 ", i)).ToArray());
             EditableListView list = App.List(form);
-            ArrayList lines = new ArrayList();
-            for (int i = 1; i <= 25; i++)
-                lines.Add(string.Format("*11....+{0:0000000000000000} 81..40+0000000000001000 82..40+0000000000002000 ", i));
-            int erased = 0;
-            list.AppendPointsFromTextGSI(lines, ref erased);
             Assert.Equal(20, list.ItemsCount);
 
             Ui.ClickButton(list, "Insert point at the end");
