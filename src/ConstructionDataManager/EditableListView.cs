@@ -800,6 +800,7 @@ namespace ConstructionDataManager
         {
             if (!this.SaveInlineEditValue(sender, false))
             {
+                this.inlineEditControl.Dispose();
                 this.StartEdit(true);
             }
             else
@@ -819,6 +820,7 @@ namespace ConstructionDataManager
         {
             if (!this.SaveInlineEditValue(sender, false))
             {
+                this.inlineEditControl.Dispose();
                 this.StartEdit(true);
             }
             else
@@ -833,6 +835,7 @@ namespace ConstructionDataManager
         {
             if (!this.SaveInlineEditValue(sender, false))
             {
+                this.inlineEditControl.Dispose();
                 this.StartEdit(false);
             }
             else
@@ -1232,10 +1235,11 @@ namespace ConstructionDataManager
             {
                 InlineEditString16 control = (InlineEditString16)sender;
                 // The row's old ID is released before the check, so confirming an unchanged ID is
-                // not taken as a duplicate of itself.
+                // not taken as a duplicate of itself; on refusal it is taken again.
                 this.ListViewDictionary.Remove(pointData.PointID);
                 if (!this.IsUnique(control.String16, this.currListViewItemIndex))
                 {
+                    this.IsUnique(pointData.PointID, this.currListViewItemIndex);
                     if (!silent)
                     {
 						String caption = Language.GetText("E_INVALID_POINTID", "Invalid PointID");

@@ -1118,12 +1118,13 @@ namespace ConstructionDataManager
 
         private void menuEdit_Popup(object sender, System.EventArgs e)
         {
-            // The clipboard is read on each popup. Paste is enabled for Unicode text or CSV data.
+            // The clipboard is read on each popup. Paste is enabled for Unicode text or CSV data;
+            // an empty clipboard may give no data object at all.
             IDataObject iData = Clipboard.GetDataObject();
 
             this.menuEdit_Cut.Enabled = editableListView.SelectedItemsCount>0;
             this.menuEdit_Copy.Enabled = editableListView.SelectedItemsCount>0;
-            this.menuEdit_Paste.Enabled = iData.GetDataPresent(DataFormats.UnicodeText) || iData.GetDataPresent(DataFormats.CommaSeparatedValue);
+            this.menuEdit_Paste.Enabled = iData != null && (iData.GetDataPresent(DataFormats.UnicodeText) || iData.GetDataPresent(DataFormats.CommaSeparatedValue));
             this.menuEdit_Delete.Enabled = editableListView.SelectedItemsCount>0;
         }
 

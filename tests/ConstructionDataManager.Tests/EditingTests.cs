@@ -24,6 +24,15 @@ namespace ConstructionDataManager.Tests
             Ui.Call(Editor(list), "ProcessTabKey", forward);
         }
 
+        /// <summary>Opens the editor on a cell, as a double-click there would choose it.</summary>
+        private static void EditCell(EditableListView list, int row, int column)
+        {
+            Ui.SetField(list, "currListViewItemIndex", row);
+            Ui.SetField(list, "currListViewSubItemIndex", column);
+            Ui.SetField(list, "currListViewItem", ((ListView)Ui.Field(list, "listView")).Items[row]);
+            Ui.Call(list, "StartEdit", true);
+        }
+
         private static PointData Point(MainForm form, int index)
         {
             return (PointData)App.List(form).GetAllPointData()[index];
@@ -71,11 +80,21 @@ namespace ConstructionDataManager.Tests
             Ui.ClickButton(Editor(list), "OK");
             Ui.ClickButton(list, "Insert point at the end");
             Type(list, "1");
-            Ui.Run(() => Ui.ClickButton(Editor(list), "OK"));
+            Form refused = Editor(list);
+            Ui.Run(() => Ui.ClickButton(refused, "OK"));
             Assert.Equal(new[] { "PointID is not unique." }, Ui.Messages);
             Assert.Equal("2", Point(form, 1).PointID);
+            Assert.True(refused.IsDisposed);
             Assert.IsType<InlineEditString16>(Editor(list));
+
+            // the refused row keeps its own ID taken
+            Ui.ClickButton(Editor(list), "Cancel");
+            EditCell(list, 0, 0);
+            Type(list, "2");
+            Ui.Run(() => Ui.ClickButton(Editor(list), "OK"));
             form.Dispose();
+            Assert.Equal(new[] { "PointID is not unique." }, Ui.Messages);
+            Assert.Equal("1", Point(form, 0).PointID);
         }
 
         [Fact]
@@ -110,12 +129,7 @@ namespace ConstructionDataManager.Tests
             Ui.ClickButton(list, "Insert point at the end");
             Assert.Equal(20, list.ItemsCount);
 
-            ListView listView = (ListView)Ui.Field(list, "listView");
-            // the descriptor cell of the last row, as a double-click there would choose it
-            Ui.SetField(list, "currListViewItemIndex", 19);
-            Ui.SetField(list, "currListViewSubItemIndex", 4);
-            Ui.SetField(list, "currListViewItem", listView.Items[19]);
-            Ui.Call(list, "StartEdit", true);
+            EditCell(list, 19, 4); // the last row's descriptor
             Tab(list);
             Assert.Equal(20, list.ItemsCount);
 
@@ -143,6 +157,22 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(new[] { "P02", "", "" }, PointFileTests.Ids(form));
             Assert.Contains("P01", Clipboard.GetText());
             form.Dispose();
+        }
+
+        [Fact]
+        public void TheEditMenuEnablesPasteOnlyForTextOnTheClipboard()
+        {
+            MainForm form = App.StartWith(PointFileTests.Gsi16.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries));
+            MenuItem paste = (MenuItem)Ui.Field(form, "menuEdit_Paste");
+            Clipboard.Clear();
+            Ui.Menu(form, "menuEdit_Popup");
+            Assert.False(paste.Enabled);
+
+            Ui.Menu(form, "menuEdit_SelectAll_Click");
+            Ui.Menu(form, "menuEdit_Copy_Click");
+            Ui.Menu(form, "menuEdit_Popup");
+            form.Dispose();
+            Assert.True(paste.Enabled);
         }
 
         [Fact]
