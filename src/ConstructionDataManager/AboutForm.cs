@@ -76,7 +76,7 @@ namespace ConstructionDataManager
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.Color.White;
 			this.CancelButton = this.btnClose;
-			this.ClientSize = new System.Drawing.Size(266, 238);
+			this.ClientSize = new System.Drawing.Size(266, 296);
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.lblVersion);
 			this.Controls.Add(this.picAlrinor);

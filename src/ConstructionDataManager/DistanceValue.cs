@@ -216,11 +216,12 @@ namespace ConstructionDataManager
             }
 
             // Integer division truncates toward zero and the remainder is taken of the magnitude,
-            // so -30 in becomes feet -2, inch 6.
+            // so -30 in becomes feet -2, inch 6, and -6 in becomes feet 0, inch 6, with the sign
+            // kept in negativeZero.
             this.feet = inch / 12;
             this.inch = System.Math.Abs(inch) % 12;
             this.inch16 = inch16;
-            this.negativeZero = (inch == 0 ? negativeZero : false);
+            this.negativeZero = (inch == 0 ? negativeZero : this.feet == 0 && inch < 0);
             this.floatUnit = ValueUnit.USFeetDecimal;
             this.floatValue = DistanceValue.USInch16_to_UsFeet(inch, inch16, negativeZero);
             this.isNull = false;
@@ -415,9 +416,9 @@ namespace ConstructionDataManager
 
             int inch;
 
-            // A total of zero whole inches prints without a sign, so the minus is added here when
-            // negativeZero marks the value as negative.
-            if(this.inch == 0 && this.negativeZero == true)
+            // Under one foot the whole inches carry no sign, so the minus is added here when
+            // negativeZero marks the value as negative: -0.5 ft prints "-6•0".
+            if(this.feet == 0 && this.negativeZero == true)
             {
                 return "-" + this.inch.ToString() + "•" + this.inch16.ToString();
             }
@@ -565,10 +566,6 @@ namespace ConstructionDataManager
             feet = (int)decimalUSFeet;
             decimalUSFeet -= (double)feet;
 
-            // An int feet of 0 cannot be negative, so the sign is kept here. For example, -0.5 ft
-            // gives feet 0, inch 6 and this flag true.
-            negativeZero = (feet == 0 && sign < 0);
-
             double decimalInch = decimalUSFeet * 12.0;
 
             inch = (int)decimalInch;
@@ -610,6 +607,11 @@ namespace ConstructionDataManager
                     feet = feet + 1;
                 }
             }
+
+            // An int feet of 0 cannot be negative, so the sign is kept here, after the carries.
+            // For example, -0.5 ft gives feet 0, inch 6 and this flag true, while -0.9999 ft
+            // carries to feet -1 and leaves it false.
+            negativeZero = (feet == 0 && sign < 0);
 
             feet = feet * sign;
         }

@@ -610,6 +610,10 @@ namespace ConstructionDataManager
 				MessageBox.Show(this, msgTextUnknown, captionSystemError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				ret = false;
 			}
+			finally
+			{
+				p.Dispose();
+			}
 			return ret;
 		}
 

@@ -952,6 +952,7 @@ namespace ConstructionDataManager
             editableListView.Clear();
             currFullPath = null;
             currFilename = null;
+            currFileFormat = FileFormat.GSI;
             UpdateCaption(true);
         }
 
@@ -1048,6 +1049,7 @@ namespace ConstructionDataManager
             editableListView.Clear();
             currFullPath = null;
             currFilename = null;
+            currFileFormat = FileFormat.GSI;
             UpdateCaption(true);
 
             ArrayList dsStrings  = UploadDownload.DownloadPoints(this, communicationSettings, jobPickData);

@@ -38,12 +38,15 @@ namespace ConstructionDataManager.Tests
         }
 
         [Fact]
-        public void ImportLoadsThePointsOnceEachAndSaveIsOffForTheDxfFile()
+        public void ImportLoadsThePointsOnceEachAndSaveIsOffForTheDxfFileOnly()
         {
             MainForm form = Import("0\nSECTION\n2\nENTITIES\n" + Point(1000.5, 2000.25, 12) + Point(1010, 2005, 0.5) + Point(1010, 2005, 0.5) + "0\nLINE\n10\n1\n20\n2\n0\nENDSEC\n0\nEOF\n");
             PointData[] points = App.List(form).GetAllPointData().Cast<PointData>().ToArray();
             Ui.Menu(form, "menuFile_Popup");
             bool saveEnabled = ((MenuItem)Ui.Field(form, "menuFile_Save")).Enabled;
+            Ui.Menu(form, "menuFile_New_Click");
+            Ui.Menu(form, "menuFile_Popup");
+            bool saveEnabledForNew = ((MenuItem)Ui.Field(form, "menuFile_Save")).Enabled;
             form.Dispose();
 
             Assert.Equal(new[] { "1", "2" }, points.Select(p => p.PointID));
@@ -51,6 +54,7 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(2000.25, points[0].North.ToMetre(), 3);
             Assert.Equal(12, points[0].Height.ToMetre(), 3);
             Assert.False(saveEnabled);
+            Assert.True(saveEnabledForNew);
         }
 
         [Fact]

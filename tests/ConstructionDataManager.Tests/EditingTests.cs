@@ -102,9 +102,7 @@ namespace ConstructionDataManager.Tests
         {
             MainForm form = App.Start();
             EditableListView list = App.List(form);
-            Settings.General settings = (Settings.General)list.GeneralSettings.Clone();
-            settings.DisplayUnit = DisplayUnit.USFeetInch16;
-            list.GeneralSettings = settings;
+            Unit(list, DisplayUnit.USFeetInch16);
             Ui.ClickButton(list, "Insert point at the end");
             Tab(list);
             Form editor = Editor(list);
@@ -116,6 +114,42 @@ namespace ConstructionDataManager.Tests
             Ui.ClickButton(editor, "OK");
             form.Dispose();
             Assert.Equal(3 + 4.5 / 12, Point(form, 0).East.ToUSFeet(), 6);
+        }
+
+        private static void Unit(EditableListView list, DisplayUnit unit)
+        {
+            Settings.General settings = (Settings.General)list.GeneralSettings.Clone();
+            settings.DisplayUnit = unit;
+            list.GeneralSettings = settings;
+        }
+
+        private static string CoordinateCell(EditableListView list)
+        {
+            return ((ListView)Ui.Field(list, "listView")).Items[0].SubItems[1].Text;
+        }
+
+        [Fact]
+        public void NegativeLengthsUnderAFootKeepTheirSignInFeetAndInches()
+        {
+            // East and North of -0.3045 m are 0.999 US ft, which rounds up to a whole foot
+            MainForm form = App.StartWith("*11....+0000000000000P01 81..46-0000000000003045 82..46-0000000000003045 ");
+            EditableListView list = App.List(form);
+            Unit(list, DisplayUnit.USFeetInch16);
+            EditCell(list, 0, 1);
+            string feetBox = ((TextBox)Ui.Field(Editor(list), "tbFeet")).Text;
+            Ui.ClickButton(Editor(list), "Cancel");
+            Unit(list, DisplayUnit.USInch16);
+            string inches = CoordinateCell(list);
+
+            EditCell(list, 0, 1);
+            ((TextBox)Ui.Field(Editor(list), "tbInch")).Text = "-6";
+            ((TextBox)Ui.Field(Editor(list), "tbInch16")).Text = "0";
+            Ui.ClickButton(Editor(list), "OK");
+            form.Dispose();
+
+            Assert.Equal("-1", feetBox);
+            Assert.Equal("-12•0", inches);
+            Assert.Equal("-6•0", CoordinateCell(list));
         }
 
         [Fact]

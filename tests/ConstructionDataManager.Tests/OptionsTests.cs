@@ -109,5 +109,36 @@ namespace ConstructionDataManager.Tests
             form.Dispose();
             Assert.Equal(new[] { "Help file not found!" }, Ui.Messages);
         }
+
+        /// <summary>Closes the box and tells whether its Close button lay in its client area.</summary>
+        private static bool CloseShown(Form box)
+        {
+            Button close = (Button)Ui.Field(box, "btnClose");
+            bool shown = box.ClientRectangle.Contains(close.Bounds);
+            box.Close();
+            return shown;
+        }
+
+        [Fact]
+        public void TheAboutBoxAndTheRegisterHelpShowTheirCloseButton()
+        {
+            MainForm form = App.Start();
+            bool about = false, registerHelp = false;
+            Ui.Run(() => Ui.Menu(form, "menuHelp_About_Click"), f =>
+            {
+                if (f is AboutForm)
+                    about = CloseShown(f);
+                return f is AboutForm;
+            });
+            Ui.Run(() => Ui.Call(new Register.UnregisteredSplashForm(), "btnRegisterHelp_Click", null, EventArgs.Empty), f =>
+            {
+                if (f is Register.RegisterApplicationHelpForm)
+                    registerHelp = CloseShown(f);
+                return f is Register.RegisterApplicationHelpForm;
+            });
+            form.Dispose();
+            Assert.True(about);
+            Assert.True(registerHelp);
+        }
     }
 }

@@ -63,6 +63,33 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(atLimit, beyondLimit);
         }
 
+        /// <summary>Opens the viewer on the list and hands back what answer reads from it.</summary>
+        private static T Viewer<T>(MainForm form, Func<Form, T> read)
+        {
+            T result = default(T);
+            Ui.Run(() => Ui.Menu(form, "menuFile_ShowBlueprint_Click"), f => f is BlueprintForm && (result = read(f)) != null && App.Close(f));
+            form.Dispose();
+            return result;
+        }
+
+        private static bool PointInside(Form viewer)
+        {
+            Control panel = (Control)Ui.Field(viewer, "panelBlueprint");
+            return panel.ClientRectangle.Contains((int)F(viewer, "shift_X"), (int)F(viewer, "shift_Y"));
+        }
+
+        [Fact]
+        public void APointAlonePointsOnOneSpotAndAPlanWithoutPointsAreShown()
+        {
+            const string p1 = "*11....+0000000000000P01 81..40+0000000001000000 82..40+0000000002000000 ";
+            Assert.True(Viewer(App.StartWith(p1), PointInside));
+            Assert.True(Viewer(App.StartWith(p1, p1.Replace("P01", "P02")), PointInside));
+
+            MainForm form = App.StartWith("*11....+0000000000000P01 83..40+0000000000001000 ");
+            Ui.Call(form, "ChangeCurrentLanguage", "Deutsch");
+            Assert.Equal("Datenansicht", Viewer(form, f => f.Text));
+        }
+
         [Fact]
         public void AnEmptyPointIdIsRefusedBeforeTheViewerOpens()
         {

@@ -149,15 +149,18 @@ namespace ConstructionDataManager.Blueprint
             }
             
             // A zero-width extent would divide by zero in calculate_fullview. It is widened by 30%
-            // of its value on each side, e.g. 50 becomes 35..65; a value of 0 stays 0 wide.
+            // of its value on each side, e.g. 50 becomes 35..65, and by at least one unit to the
+            // right and downward. After the shift to the smallest coordinates a lone point, or
+            // points on one spot, give the value 0; they then stay at the top left corner, where
+            // calculate_fullview places a single point.
             if (this.xMax == this.xMin)
             {
                 this.xMin = this.xMax - Math.Abs(this.xMax) * 0.3f;
-                this.xMax = this.xMax + Math.Abs(this.xMax) * 0.3f;
+                this.xMax = this.xMax + Math.Max(Math.Abs(this.xMax) * 0.3f, 1);
             }
             if (this.yMax == this.yMin)
             {
-                this.yMin = this.yMax - Math.Abs(this.yMax) * 0.3f;
+                this.yMin = this.yMax - Math.Max(Math.Abs(this.yMax) * 0.3f, 1);
                 this.yMax = this.yMax + Math.Abs(this.yMax) * 0.3f;
             }
             
@@ -166,8 +169,9 @@ namespace ConstructionDataManager.Blueprint
             //
             if (this.validPoints == 0)
             {
-                // With no valid points nothing else is set up; paint and calculate_fullview also
-                // return early in that case.
+                // With no valid points nothing else is set up but the texts; paint and
+                // calculate_fullview also return early in that case.
+                ChangeLanguage();
                 return;
             }
             
@@ -721,6 +725,10 @@ namespace ConstructionDataManager.Blueprint
                 {
                     components.Dispose();
                 }
+                blueprintBrush.Dispose();
+                blueprintPen.Dispose();
+                pointdescriptorFont.Dispose();
+                northArrow.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -57,7 +57,7 @@ namespace ConstructionDataManager.Register
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.btnClose;
-			this.ClientSize = new System.Drawing.Size(384, 230);
+			this.ClientSize = new System.Drawing.Size(384, 272);
 			this.Controls.Add(this.btnClose);
 			this.Controls.Add(this.pictureBox);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
