@@ -95,12 +95,17 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void CommunicationParametersAreSavedAndOfferRatesUpToTheModelsLimit()
         {
+            string folderLine = "fwFilePath = " + Path.Combine(dir, "device") + ";";
+            Directory.CreateDirectory(ConfigDir);
+            File.WriteAllLines(ConfigDir + "wizardSettings.cfg", new[] { "device = 400;", folderLine });
             MainForm form = App.Start();
             string[] rates = null;
+            string model = null;
             Ui.Run(() => Ui.Menu(form, "menuOptions_ComSettings_Click"), f =>
             {
                 if (!(f is FileUploadWizard))
                     return false;
+                model = Combos(Page(f))[0].Text;
                 Connection(f, "Builder 300 series", "Serial");
                 ComboBox[] serial = Combos(Page(f));
                 serial[0].SelectedIndex = 2;
@@ -117,7 +122,8 @@ namespace ConstructionDataManager.Tests
             Assert.Contains("portIndex = 2;", saved);
             Assert.Contains("baudrate = 57600;", saved);
             Assert.Contains("contype = serial;", saved);
-            Assert.Contains("device = 300;", File.ReadAllLines(ConfigDir + "wizardSettings.cfg"));
+            Assert.Equal("Builder 400 series", model);
+            Assert.Equal(new[] { "device = 300;", folderLine }, File.ReadAllLines(ConfigDir + "wizardSettings.cfg"));
             Assert.Equal("Connection: \"Serial\"", connection);
             Assert.Equal(57600u, CommunicationSettings.GetSettings().BaudrateValue);
         }
@@ -135,7 +141,9 @@ namespace ConstructionDataManager.Tests
             string edm = Directory.CreateDirectory(Path.Combine(dir, "edm")).FullName;
             string keys = Directory.CreateDirectory(Path.Combine(dir, "keys")).FullName;
             FwFile(fw, "BUILDER_509.fw", "Firmware", 2, 5, 10);
+            FwFile(fw, "BUILDER_508.fw", "Firmware", 2, 5, 9);
             FwFile(fw, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English");
+            FwFile(fw, "BUILDER_LANG_it.fw", "Language", 2, 5, 100, "Italiano");
             FwFile(fw, "BUILDER_LANG_de.fw", "Language", 2, 5, 10, "Deutsch");
             FwFile(fw, "BUILDER_LANG_old.fw", "Language", 2, 4, 10, "Francais");
             FwFile(edm, "BUILDER_EDM_1.fw", "DR DRL FW", 1, 0, 3);
@@ -146,8 +154,8 @@ namespace ConstructionDataManager.Tests
 
             MainForm form = App.Start();
             string[] languages = null, keyFiles = null;
-            string status = null, chosen = null;
-            bool started = false;
+            string status = null, chosen = null, keptLanguage = null;
+            bool started = false, nextAfterFirmwareChange = true;
             DateTime restartShown = DateTime.MaxValue;
             Ui.Run(() => Ui.Menu(form, "menuTools_SWUpload_Click"), f =>
             {
@@ -164,7 +172,12 @@ namespace ConstructionDataManager.Tests
                     types.Single(c => c.Text == "License Keys").Checked = true;
                     Next(f);
                     ComboBox[] files = Combos(Page(f));
-                    files[0].SelectedIndex = 1;
+                    Choose(files[0], "/2.5.0.10/BUILDER_509.fw");
+                    files[1].SelectedIndex = 1;
+                    Choose(files[0], "/2.5.0.9/BUILDER_508.fw");
+                    keptLanguage = ((FileUploadWizard)f).settings.langFilesList[0];
+                    nextAfterFirmwareChange = ((Button)Ui.Field(f, "button_Next")).Enabled;
+                    Choose(files[0], "/2.5.0.10/BUILDER_509.fw");
                     languages = files[1].Items.Cast<string>().Where(l => l.Length > 0).ToArray();
                     files[1].SelectedIndex = 1;
                     chosen = (string)files[1].SelectedItem;
@@ -190,6 +203,8 @@ namespace ConstructionDataManager.Tests
             form.Dispose();
 
             Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_de.fw", "/2.5.0.10/BUILDER_LANG_en.fw" }, languages.OrderBy(l => l));
+            Assert.Equal("", keptLanguage);
+            Assert.False(nextAfterFirmwareChange);
             Assert.Equal(new[] { "BUILDER_123456.key" }, keyFiles);
             Assert.Contains("File 4/4", status);
             Assert.Contains("DONE!", status);
@@ -198,7 +213,11 @@ namespace ConstructionDataManager.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(fw, "BUILDER_509.fw")), File.ReadAllBytes(Path.Combine(sim.Dir, "installed", "BUILDER_509.fw")));
         }
 
-        private string[] LanguagesOffered(string instrumentName)
+        /// <summary>
+        /// Goes to the language page of the installation wizard for the given instrument, reads
+        /// the offered languages, runs then on the wizard and cancels it.
+        /// </summary>
+        private string[] LanguagesOffered(string instrumentName, Action<FileUploadWizard> then = null)
         {
             new Instrument("name = " + instrumentName, "version = 2.5.10");
             FwFile(dir, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English");
@@ -221,6 +240,8 @@ namespace ConstructionDataManager.Tests
                     Page(f).Controls.OfType<CheckBox>().Single(c => c.Text == "Languages").Checked = true;
                     Next(f);
                     offered = Combos(Page(f))[0].Items.Cast<string>().Where(l => l.Length > 0).OrderBy(l => l).ToArray();
+                    if (then != null)
+                        then((FileUploadWizard)f);
                 }
                 Ui.ClickButton(f, "Cancel");
                 return true;
@@ -232,10 +253,52 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void LanguagesFollowTheInstrumentsVersionAndTheReducedSetOfBuilder226()
         {
-            Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_de.fw", "/2.5.0.10/BUILDER_LANG_en.fw", "/2.5.0.10/BUILDER_LANG_fr.fw", "/2.5.0.100/BUILDER_LANG_it.fw" }, LanguagesOffered("Builder 209"));
+            Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_de.fw", "/2.5.0.10/BUILDER_LANG_en.fw", "/2.5.0.10/BUILDER_LANG_fr.fw" }, LanguagesOffered("Builder 209"));
             Assert.Equal(new[] { "/2.5.0.10/BUILDER_LANG_en.fw", "/2.5.0.10/BUILDER_LANG_fr.fw" }, LanguagesOffered("Builder 226"));
             Assert.Null(LanguagesOffered("Surveyor 100"));
             Assert.Equal(new[] { "This instrument is not supported" }, Ui.Messages);
+        }
+
+        [Fact]
+        public void LanguagePicksAreFreedWhenChangedAndDroppedWithTheirFolderAndAMissingFileStopsTheStart()
+        {
+            const string de = "/2.5.0.10/BUILDER_LANG_de.fw", en = "/2.5.0.10/BUILDER_LANG_en.fw", fr = "/2.5.0.10/BUILDER_LANG_fr.fw";
+            string[] afterFirstChanged = null, afterSecondCleared = null, afterFolderChanged = null;
+            bool secondShown = true, cancelAfterStart = false;
+            LanguagesOffered("Builder 209", wizard =>
+            {
+                ComboBox[] picks = Combos(Page(wizard));
+                Choose(picks[0], de);
+                Choose(picks[1], en);
+                Choose(picks[0], fr);
+                afterFirstChanged = wizard.settings.langFilesList.Take(3).ToArray();
+                secondShown = picks[1].SelectedIndex > 0;
+
+                Choose(picks[1], de);
+                Choose(picks[2], en);
+                picks[1].SelectedIndex = 0;
+                afterSecondCleared = picks[0].Items.Cast<string>().ToArray();
+
+                wizard.settings.fileDirectory = Directory.CreateDirectory(Path.Combine(dir, "other")).FullName;
+                ((SelLanguageFilePanel)Page(wizard)).updateDirectory();
+                afterFolderChanged = wizard.settings.langFilesList.Take(3).ToArray();
+                wizard.settings.fileDirectory = dir;
+                ((SelLanguageFilePanel)Page(wizard)).updateDirectory();
+
+                Choose(Combos(Page(wizard))[0], en);
+                Next(wizard);
+                Next(wizard);
+                File.Delete(Path.Combine(dir, "BUILDER_LANG_en.fw"));
+                Ui.ClickButton(Page(wizard), "Start Upload");
+                cancelAfterStart = ((Button)Ui.Field(wizard, "button_Cancel")).Enabled;
+            });
+
+            Assert.Equal(new[] { fr, "", "" }, afterFirstChanged);
+            Assert.False(secondShown);
+            Assert.Contains(en, afterSecondCleared);
+            Assert.Equal(new[] { "", "", "" }, afterFolderChanged);
+            Assert.StartsWith("File does not exist:", Ui.Messages.Single());
+            Assert.True(cancelAfterStart);
         }
 
         [Fact]
@@ -256,7 +319,7 @@ namespace ConstructionDataManager.Tests
         }
 
         [Fact]
-        public void FileHeadersGiveTheirNameVersionAndLanguageAndShortFilesAreSkipped()
+        public void FileHeadersGiveTheirNameVersionAndLanguageAndShortOrCutFilesAreSkipped()
         {
             FileHeaderCheck header = new FileHeaderCheck();
             Assert.True(header.UpdatefileInformations(FwFile(dir, "BUILDER_LANG_en.fw", "Language", 2, 5, 10, "English")));
@@ -267,6 +330,13 @@ namespace ConstructionDataManager.Tests
 
             File.WriteAllBytes(Path.Combine(dir, "short.fw"), new byte[39]);
             Assert.False(header.UpdatefileInformations(Path.Combine(dir, "short.fw")));
+
+            byte[] cut = new byte[40];
+            cut[0] = 48; // a 48-byte header with an 8-byte log name, in 40 bytes
+            cut[8] = 8;
+            File.WriteAllBytes(Path.Combine(dir, "cut.fw"), cut);
+            Assert.False(header.UpdatefileInformations(Path.Combine(dir, "cut.fw")));
+            Assert.False(header.UpdatefileInformations(FwFile(dir, "BUILDER_LANG_cut.fw", "Language", 2, 5, 10, null, 0)));
         }
     }
 }

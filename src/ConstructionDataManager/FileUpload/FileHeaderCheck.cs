@@ -233,6 +233,11 @@ namespace ConstructionDataManager.FileUpload
 
 				m_LogNameLength = getUint1(dat, offs);
 				offs++;
+				// The fixed fields and the log name must lie inside the file.
+				if (dat.Length < MIN_HEADER_LENGTH + m_LogNameLength)
+				{
+					return false;
+				}
 
 				//char LogName[0]
 				//Optional name of the file content. If present, it is automatically written to the specified
@@ -240,8 +245,7 @@ namespace ConstructionDataManager.FileUpload
 
 				m_LogName = getString(dat, offs, m_LogNameLength);
 				// This field has a variable length, so every later offset moves by it. An 8-byte
-				// "Language" name puts the end of Reserved2 at byte 48, not 40. A read past the
-				// end of the array throws IndexOutOfRangeException instead of returning false.
+				// "Language" name puts the end of Reserved2 at byte 48, not 40.
 				offs += m_LogNameLength;
 
 				// UINT32, LE Length of body in bytes
@@ -287,6 +291,11 @@ namespace ConstructionDataManager.FileUpload
 				//BYTE Length of log name in native encoding
 				m_LengthNativeLogName = getUint1(dat, offs);
 				offs++;
+				// The native name and the two reserved fields must lie inside the file too.
+				if (dat.Length < offs + m_LengthNativeLogName + 8)
+				{
+					return false;
+				}
 
 				//Log name in native encoding
 				m_NativeLogName = getString(dat, offs, m_LengthNativeLogName);
@@ -316,6 +325,11 @@ namespace ConstructionDataManager.FileUpload
 					offs += 2; // Log Offset
 					offs += 2; // Log length
 					offs += 2; // Log Message type
+					// A language block beyond the end of the file is not read.
+					if (dat.Length <= offs)
+					{
+						return false;
+					}
 
 
 					// Read number of Language Identifiers
@@ -324,6 +338,10 @@ namespace ConstructionDataManager.FileUpload
 					// the string that follows.
 					numLang = getUint1(dat, offs);
 					offs++;
+					if (dat.Length < offs + numLang)
+					{
+						return false;
+					}
 
 					// Only language files set this. For other files it keeps the empty value from
 					// clearClassData.

@@ -128,7 +128,7 @@ namespace ConstructionDataManager.FileUpload
                             settings.keyDirectory = "";
                     }
 
-                    if (text.IndexOf("device") >= 0)
+                    if (text.StartsWith("device"))
                     {
                         string device = GetSetting(text);
                         switch (device)
@@ -163,7 +163,7 @@ namespace ConstructionDataManager.FileUpload
                 string configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Alrinor Construction Data Manager\\";
                 if (System.IO.Directory.Exists(configPath) == false) System.IO.Directory.CreateDirectory(configPath);
                 configPath = configPath + "wizardSettings.cfg";
-                System.IO.File.Create(configPath);
+                System.IO.File.Create(configPath).Close();
             }
         }
 
@@ -180,9 +180,9 @@ namespace ConstructionDataManager.FileUpload
                 bool exists = false;
                 foreach (string text in lines)
                 {
-                    // Matching is by substring, so every line that contains the key anywhere is
-                    // replaced, not only the line that starts with it.
-                    if (text.IndexOf(key) >= 0)
+                    // Only the line that starts with the key is replaced, so a folder path that
+                    // holds the key word keeps its own line.
+                    if (text.StartsWith(key))
                     {
                         // Writes the "key = value;" form that GetSetting parses. Changing the
                         // spacing or the terminator here breaks reading it back.

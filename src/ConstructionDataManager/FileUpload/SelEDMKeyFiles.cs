@@ -180,6 +180,7 @@ namespace ConstructionDataManager.FileUpload
                 }
                 this.updateDirectory();
             }
+            dlg.Dispose();
         }
 
         public void updateDirectory()

@@ -59,10 +59,11 @@ namespace ConstructionDataManager.FileUpload {
         private void button_Browse_Click(object sender, EventArgs e){
             FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.SelectedPath = textBox_Directory.Text;
-            if(dialog.ShowDialog() != DialogResult.OK) return;
+            if(dialog.ShowDialog() != DialogResult.OK) { dialog.Dispose(); return; }
             // The setting is written before updateDirectory because updateDirectory reads the
             // folder from the settings, not from the dialog.
             m_Parent.settings.fileDirectory = dialog.SelectedPath;
+            dialog.Dispose();
             updateDirectory(true);
             // The folder is stored only after the user confirmed the dialog.
             m_Parent.UpdateSetting("fwFilePath", m_Parent.settings.fileDirectory); // update registry
@@ -88,6 +89,10 @@ namespace ConstructionDataManager.FileUpload {
             comboBox_3rdLanguage.Items.Clear();
             comboBox_3rdLanguage.Text = "";
             m_Lang3 = "";
+            // The picks are dropped with the lists they were made in.
+            m_Parent.settings.langFilesList[0] = m_Lang1;
+            m_Parent.settings.langFilesList[1] = m_Lang2;
+            m_Parent.settings.langFilesList[2] = m_Lang3;
 
             // if text boy empty or directory not exists, set text to empty
             if (textBox_Directory.Text.Length > 0) {
@@ -195,9 +200,10 @@ namespace ConstructionDataManager.FileUpload {
                         // Reduce Languages
                         List<string> m_check_Languages = new List<string>();
                         foreach (string str in m_Languages) {
-                            // This is a substring test on the version, e.g. firmware
-                            // "/2.1/builder.fw" gives "2.1" and keeps "/2.1/builder_lang_en.fw".
-                            if (str.Contains(firmware)) {
+                            // The versions must be equal, e.g. firmware "/2.1/builder.fw" gives
+                            // "2.1" and keeps "/2.1/builder_lang_en.fw" but not
+                            // "/2.10/builder_lang_en.fw".
+                            if (FWvers(str) == firmware) {
                                 m_check_Languages.Add(str);
                                 comboBox_1stLanguage.Items.Add(str);
                             }
@@ -255,6 +261,11 @@ namespace ConstructionDataManager.FileUpload {
 
             if(comboBox_1stLanguage.SelectedIndex > 0) {// select entry
                 string lang1 = comboBox_1stLanguage.SelectedItem.ToString();
+                // The 2nd and 3rd picks are cleared first, since the 2nd list they were made from
+                // is rebuilt.
+                if (comboBox_2ndLanguage.Items.Count > 0) {
+                    comboBox_2ndLanguage.SelectedIndex = 0;
+                }
                 // The 2nd list is rebuilt from m_Languages without the new first language, so the
                 // same file cannot be chosen twice.
                 comboBox_2ndLanguage.Items.Clear();
@@ -349,11 +360,12 @@ namespace ConstructionDataManager.FileUpload {
 
             } else { // not selected; clear 3. language
                 m_Lang2 = "";
-                m_Lang3 = ""; 
                 comboBox_3rdLanguage.Enabled = false;
+                // The 3rd handler still sees the 3rd pick and offers it again in the other lists.
                 if (comboBox_3rdLanguage.Items.Count > 0) {
                     comboBox_3rdLanguage.SelectedIndex = 0;
                 }
+                m_Lang3 = ""; 
             }
             m_Parent.settings.langFilesList[0] = m_Lang1;
             m_Parent.settings.langFilesList[1] = m_Lang2;

@@ -231,6 +231,7 @@ namespace ConstructionDataManager.FileUpload
                 m_Parent.settings.fileDirectory = dlg.SelectedPath;
                 this.updateDirectory();
             }
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -259,6 +260,13 @@ namespace ConstructionDataManager.FileUpload
             this.comboBox_2ndLanguage.Text = "";
             this.comboBox_3rdLanguage.Items.Clear();
             this.comboBox_3rdLanguage.Text = "";
+            // The picks are dropped with the lists they were made in.
+            m_Lang1 = "";
+            m_Lang2 = "";
+            m_Lang3 = "";
+            m_Parent.settings.langFilesList[0] = m_Lang1;
+            m_Parent.settings.langFilesList[1] = m_Lang2;
+            m_Parent.settings.langFilesList[2] = m_Lang3;
 
             if (this.textBox_Directory.Text.Length > 0)
             {
@@ -304,7 +312,7 @@ namespace ConstructionDataManager.FileUpload
                             // "1.2" and "x.fw" give "/1.2/x.fw".
                             string version = "/" + header.Version + "/";
                             //Only System languages with same Version as Instrument can be used
-                            if (version.Contains(m_FWversion))
+                            if (version == "/" + m_FWversion + "/")
                             {
                                 bool isLanguageAllowed = false;
                                 // With a reduced set, only languages listed in
@@ -372,6 +380,10 @@ namespace ConstructionDataManager.FileUpload
             if (this.comboBox_1stLanguage.SelectedIndex > 0)
             {
                 string sel1Lang = this.comboBox_1stLanguage.SelectedItem.ToString();
+                // The second and third picks are cleared first, since combo box 2, which they
+                // were made in, is rebuilt.
+                if (this.comboBox_2ndLanguage.Items.Count > 0)
+                    this.comboBox_2ndLanguage.SelectedIndex = 0;
                 // Combo box 2 is rebuilt from the full list minus the first pick, so one file
                 // cannot fill two slots.
                 this.comboBox_2ndLanguage.Items.Clear();
@@ -455,10 +467,11 @@ namespace ConstructionDataManager.FileUpload
             else
             {
                 m_Lang2 = "";
-                m_Lang3 = "";
                 this.comboBox_3rdLanguage.Enabled = false;
+                // The third handler still sees the third pick and returns it to the other boxes.
                 if (this.comboBox_3rdLanguage.Items.Count > 0)
                     this.comboBox_3rdLanguage.SelectedIndex = 0;
+                m_Lang3 = "";
             }
             m_Parent.settings.langFilesList[0] = m_Lang1;
             m_Parent.settings.langFilesList[1] = m_Lang2;

@@ -77,78 +77,93 @@ namespace ConstructionDataManager.FileUpload
             TotalSize = 0;
 
             
-            if (m_Parent.settings.fwFiles)
+            try
             {
-                // Firmware file
-                Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
-                Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.fwFile);
-                // Each file type has its own code, which is passed to startUpload.
-                Upload_file.fileCode = 118u;
-
-                // If the file is missing, FileInfo.Length throws here, before the upload thread
-                // starts.
-                FileInfo info1 = new FileInfo(Upload_file.filename);
-                Upload_file.filesize = info1.Length;
-                TotalSize += Upload_file.filesize;
-                fileList.Add(Upload_file);
-            }
-
-            // Multilanguage file
-            if (m_Parent.settings.fwFiles || m_Parent.settings.langFiles)
-            {
-                // Only the first three language entries are read, so langFilesList must hold at
-                // least three elements. Empty entries are skipped.
-                for (int i = 0; i < 3; i++)
+                if (m_Parent.settings.fwFiles)
                 {
-                    if (m_Parent.settings.langFilesList[i].Length > 0)
-                    {
-                        Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
-                        Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.langFilesList[i]);
-                        Upload_file.fileCode = 121u;
+                    // Firmware file
+                    Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
+                    Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.fwFile);
+                    // Each file type has its own code, which is passed to startUpload.
+                    Upload_file.fileCode = 118u;
 
-                        FileInfo info2 = new FileInfo(Upload_file.filename);
-                        Upload_file.filesize = info2.Length;
-                        TotalSize += Upload_file.filesize;
-                        fileList.Add(Upload_file);
+                    // If the file is missing, FileInfo.Length throws here, before the upload thread
+                    // starts, and the catch below reports it.
+                    FileInfo info1 = new FileInfo(Upload_file.filename);
+                    Upload_file.filesize = info1.Length;
+                    TotalSize += Upload_file.filesize;
+                    fileList.Add(Upload_file);
+                }
+
+                // Multilanguage file
+                if (m_Parent.settings.fwFiles || m_Parent.settings.langFiles)
+                {
+                    // Only the first three language entries are read, so langFilesList must hold at
+                    // least three elements. Empty entries are skipped.
+                    for (int i = 0; i < 3; i++)
+                    {
+                        if (m_Parent.settings.langFilesList[i].Length > 0)
+                        {
+                            Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
+                            Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.langFilesList[i]);
+                            Upload_file.fileCode = 121u;
+
+                            FileInfo info2 = new FileInfo(Upload_file.filename);
+                            Upload_file.filesize = info2.Length;
+                            TotalSize += Upload_file.filesize;
+                            fileList.Add(Upload_file);
+                        }
                     }
                 }
-            }
 
-            // EDM files
-            if (m_Parent.settings.edmFiles)
-            {
-                // EDM and key files come from their own directories, not from fileDirectory.
-                foreach (string f in m_Parent.settings.edmFilesList)
+                // EDM files
+                if (m_Parent.settings.edmFiles)
                 {
-                    Upload_file.filename = m_Parent.settings.edmDirectory + "\\";
-                    Upload_file.filename = Upload_file.filename + FWname(f);
-                    Upload_file.fileCode = 122u;
+                    // EDM and key files come from their own directories, not from fileDirectory.
+                    foreach (string f in m_Parent.settings.edmFilesList)
+                    {
+                        Upload_file.filename = m_Parent.settings.edmDirectory + "\\";
+                        Upload_file.filename = Upload_file.filename + FWname(f);
+                        Upload_file.fileCode = 122u;
 
-                    FileInfo info3 = new FileInfo(Upload_file.filename);
-                    Upload_file.filesize = info3.Length;
-                    TotalSize += Upload_file.filesize;
+                        FileInfo info3 = new FileInfo(Upload_file.filename);
+                        Upload_file.filesize = info3.Length;
+                        TotalSize += Upload_file.filesize;
 
-                    fileList.Add(Upload_file);
+                        fileList.Add(Upload_file);
+                    }
+
                 }
 
-            }
-
-            // Crypt key files
-            if (m_Parent.settings.keyFiles)
-            {
-                foreach (string f in m_Parent.settings.keyFilesList)
+                // Crypt key files
+                if (m_Parent.settings.keyFiles)
                 {
-                    Upload_file.filename = m_Parent.settings.keyDirectory + "\\";
-                    Upload_file.filename = Upload_file.filename + FWname(f);
-                    Upload_file.fileCode = 120u;
+                    foreach (string f in m_Parent.settings.keyFilesList)
+                    {
+                        Upload_file.filename = m_Parent.settings.keyDirectory + "\\";
+                        Upload_file.filename = Upload_file.filename + FWname(f);
+                        Upload_file.fileCode = 120u;
 
-                    FileInfo info4 = new FileInfo(Upload_file.filename);
-                    Upload_file.filesize = info4.Length;
-                    TotalSize += Upload_file.filesize;
+                        FileInfo info4 = new FileInfo(Upload_file.filename);
+                        Upload_file.filesize = info4.Length;
+                        TotalSize += Upload_file.filesize;
 
-                    fileList.Add(Upload_file);
+                        fileList.Add(Upload_file);
+                    }
+
                 }
-
+            }
+            catch (IOException)
+            {
+                // A chosen file that is gone stops the start before anything is sent, and the
+                // wizard's buttons come back.
+                string caption = Language.GetText("E_ERROR", "Error");
+                string errorText = Language.GetText("E_ERR_EXISTS_FILE", "File does not exist:") + " " + Upload_file.filename;
+                MessageBox.Show(this, errorText, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                button_StartUpload.Enabled = true;
+                m_Parent.enableBackButton(true);
+                m_Parent.enableCancelButton(true);
+                return;
             }
 
             // Adding install time to file size
