@@ -95,13 +95,15 @@ namespace ConstructionDataManager.Tests
         }
 
         [Fact]
-        public void AMissingFormatFileIsReportedAndNothingIsSaved()
+        public void AMissingFormatFileIsReportedAndNothingIsSavedAndTheLinkIsClosed()
         {
             Environment.CurrentDirectory = saveDir;
             new Instrument().Job(1, "SITE", "M " + M1);
             MainForm form = App.Start();
             Ui.Run(() => UploadDownload.DownloadFieldreport(form, App.Communication, true), PickFirstJob);
+            bool connected = App.Communication.moGMI.Common.IsConnected();
             form.Dispose();
+            Assert.False(connected);
             Assert.Equal(new[] { "File does not exist: dxf.frt" }, Ui.Messages);
             Assert.Empty(Directory.GetFiles(saveDir));
         }

@@ -27,6 +27,8 @@ namespace ConstructionDataManager.Tests
         {
             Instrument sim = new Instrument();
             MainForm form = App.StartWith(P1, P2);
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => f is JobPickForm && App.Close(f));
+            Assert.False(App.Communication.moGMI.Common.IsConnected());
             Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "SITE"));
             form.Dispose();
 
@@ -40,6 +42,8 @@ namespace ConstructionDataManager.Tests
             Instrument sim = new Instrument();
             sim.Job(1, "SITE", "F " + P2, "M " + P1, "M " + P1);
             MainForm form = App.Start();
+            Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f => f is JobPickDnlForm && App.Close(f));
+            Assert.False(App.Communication.moGMI.Common.IsConnected());
             Ui.Run(() => Ui.Menu(form, "menuFile_Download_Click"), f => ChooseDownload(f, "M1"));
             ArrayList points = App.List(form).GetAllPointData();
             form.Dispose();
@@ -99,12 +103,20 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void UploadStopsWhenTheMemoryIsFullAndSaysHowManyPointsWentIn()
         {
-            Instrument sim = new Instrument("capacity = 1");
+            // a serial number under 30000 keeps the instrument at format setting 1 while it loads
+            Instrument sim = new Instrument("capacity = 1", "serial = 20000");
             MainForm form = App.StartWith(P1, P2);
-            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f => NewJob(f, "FULL"));
+            string format = null;
+            Ui.Run(() => Ui.Menu(form, "menuFile_Upload_Click"), f =>
+            {
+                if (Ui.IsMessageBox(f))
+                    format = File.ReadAllLines(Path.Combine(sim.Dir, "instrument.cfg")).Single(l => l.StartsWith("p135"));
+                return NewJob(f, "FULL");
+            });
             form.Dispose();
 
             Assert.Equal(new[] { "1 points are sent" }, Ui.Messages);
+            Assert.Equal("p135 = 1", format);
             Assert.Equal(2, sim.JobLines(1).Length);
         }
 

@@ -112,9 +112,9 @@ namespace ConstructionDataManager.GeoComWrapper
         }
 
         /// <summary>
-        /// Sends one command, then collects reply chunks until a chunk equal to "\n" arrives. Lone
-        /// "\r" and "\n" chunks are dropped, so the reply comes back without line endings. Returns
-        /// null when write reports a negative value.
+        /// Sends one command, then collects reply chunks until a chunk equal to "\n" arrives or read
+        /// returns none. Lone "\r" and "\n" chunks are dropped, so the reply comes back without
+        /// line endings. Returns null when write reports a negative value.
         /// </summary>
         public string sendComm(string outCom)
         {
@@ -128,7 +128,7 @@ namespace ConstructionDataManager.GeoComWrapper
                     if(temp.ToString() == "\n")
                         break;
                     temp = read();
-                    if (temp.ToString() != "\r" && temp.ToString() != "\n")
+                    if (temp != null && temp.ToString() != "\r" && temp.ToString() != "\n")
                     {
                         returnvalue += temp.ToString();
                     }

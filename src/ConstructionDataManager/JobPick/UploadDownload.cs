@@ -248,6 +248,7 @@ namespace ConstructionDataManager.JobPick
                 {
                     ((ConstructionDataManager.FileUpload.FileUploadWizard)parentForm).AddToFileLbl(" Error ");
                     ((ConstructionDataManager.FileUpload.FileUploadWizard)parentForm).AddToFileLbl(iRC.errCode.ToString());
+                    communicationSettings.moGMI.Common.COMSetTimeOut(oldTimeOut);
                     return false;
                 }
 
@@ -381,6 +382,7 @@ namespace ConstructionDataManager.JobPick
             // Fills jobNames and jobNumbers, which the pick dialog and the free-slot search use.
             if (!DownloadJobData(parentForm, communicationSettings))
             {
+                CloseGMIConnection(communicationSettings);
                 return;
             }
 
@@ -389,6 +391,7 @@ namespace ConstructionDataManager.JobPick
 
             if (jobPickForm.ShowDialog(parentForm) == DialogResult.Cancel)
             {
+                CloseGMIConnection(communicationSettings);
                 return;
             }
 
@@ -504,7 +507,7 @@ namespace ConstructionDataManager.JobPick
                         string serialNoStr = SendCommand("GET//WI590", communicationSettings).Substring(18);
                         int serialNoInt = Convert.ToInt32(serialNoStr);
 
-                        if (inst.Contains("Builder") || inst.Contains("BUILDER") && serialNoInt >= 30000)
+                        if ((inst.Contains("Builder") || inst.Contains("BUILDER")) && serialNoInt >= 30000)
                         {
                             SendCommand("SET/135/8", communicationSettings);
                         }
@@ -614,6 +617,7 @@ namespace ConstructionDataManager.JobPick
 
             if (!DownloadJobData(parentForm, communicationSettings))
             {
+                CloseGMIConnection(communicationSettings);
                 return lineList;
             }
 
@@ -623,6 +627,7 @@ namespace ConstructionDataManager.JobPick
             JobPickDnlForm jobPickForm = new JobPickDnlForm(jobPickData, jobNames, jobNumbers, fixPoints, measPoints);
             if (jobPickForm.ShowDialog(parentForm) == DialogResult.Cancel)
             {
+                CloseGMIConnection(communicationSettings);
                 return lineList;
             }
 
@@ -655,7 +660,7 @@ namespace ConstructionDataManager.JobPick
                         string serialNoStr = SendCommand("GET//WI590", communicationSettings).Substring(18);
                         int serialNoInt = Convert.ToInt32(serialNoStr);
 
-                        if (inst.Contains("Builder") || inst.Contains("BUILDER") && serialNoInt >= 30000)
+                        if ((inst.Contains("Builder") || inst.Contains("BUILDER")) && serialNoInt >= 30000)
                         {
                             SendCommand("SET/135/8", communicationSettings);
                         }
@@ -729,8 +734,14 @@ namespace ConstructionDataManager.JobPick
             }
             finally
             {
-                SendCommand(command, communicationSettings);
-                SendCommand(resetcommand, communicationSettings);
+                // As in UploadPoints, "c" is sent first so the SET commands reach the main menu,
+                // and the saved values are sent back only after both were read.
+                SendCommand("c", communicationSettings);  // back to main menu
+                if (resetcommand.Length > 0)
+                {
+                    SendCommand(command, communicationSettings);
+                    SendCommand(resetcommand, communicationSettings);
+                }
                 CloseGMIConnection(communicationSettings);
             }
         }
@@ -761,6 +772,7 @@ namespace ConstructionDataManager.JobPick
                 FieldreportTypeForm frtf = new FieldreportTypeForm();
                 if (frtf.ShowDialog() != DialogResult.OK)
                 {
+                    CloseGMIConnection(communicationSettings);
                     return;
                 }
                 rt = frtf.ReportType;
@@ -773,12 +785,14 @@ namespace ConstructionDataManager.JobPick
 
             if (!DownloadJobData(parentForm, communicationSettings))
             {
+                CloseGMIConnection(communicationSettings);
                 return;
             }
             bool fixpoint = false;
             JobPickForm jobPickForm = new JobPickForm(jobData, jobNames, jobNumbers, fixpoint);
             if (jobPickForm.ShowDialog(parentForm) == DialogResult.Cancel)
             {
+                CloseGMIConnection(communicationSettings);
                 return;
             }
 
@@ -802,6 +816,7 @@ namespace ConstructionDataManager.JobPick
 
             if (!UploadFormatfile(parentForm, localname, slotFieldreport, communicationSettings))
             {
+                CloseGMIConnection(communicationSettings);
                 return;
             }
 
@@ -1065,7 +1080,7 @@ namespace ConstructionDataManager.JobPick
 
                 }
 
-                if (count > MAXJOBS + 1)
+                if (count > MAXJOBS)
                 {
                     string caption = Language.GetText("E_ERROR", "Error");
                     string errorText = Language.GetText("E_TOO_MANY_JOBS_1", "Too many jobs on the Builder!");
@@ -1481,7 +1496,10 @@ namespace ConstructionDataManager.JobPick
             short shortBuildNr = 0;
             iRC = communicationSettings.moGMI.Theo.CSVGetSWVersion(ref shortVersionNr, ref shortReleaseNr, ref shortBuildNr);
             if (!iRC.OK())
+            {
+                CloseGMIConnection(communicationSettings);
                 return false;
+            }
 
             VersionNr = (ushort)shortVersionNr;
             ReleaseNr = (ushort)shortReleaseNr;

@@ -17,6 +17,8 @@ namespace ConstructionDataManager.SerialPorts
 		private Thread responseReaderThread;
 		private string serialStreamResponse = string.Empty;
 		private bool serialStreamResponse_empty = true;
+		// Guards the reply and its flag; the reply string itself is replaced, so it can't be locked.
+		private readonly object serialStreamResponseLock = new object();
 
 		/// <summary>
 		/// Do nothing except create us.
@@ -100,7 +102,7 @@ namespace ConstructionDataManager.SerialPorts
 
 				// The flag, not the string's contents, marks a pending reply, because an empty
 				// reply is valid.
-				lock( serialStreamResponse )
+				lock( this.serialStreamResponseLock )
 				{
 					if( !this.serialStreamResponse_empty )
 					{
@@ -207,7 +209,7 @@ namespace ConstructionDataManager.SerialPorts
 					// -1), so lines that arrive later make up the next reply.
 					if( response.Length > 0 || bPureCR )
 					{
-						lock( this.serialStreamResponse )
+						lock( this.serialStreamResponseLock )
 						{
 							if( !this.serialStreamResponse_empty )
 								continue;
