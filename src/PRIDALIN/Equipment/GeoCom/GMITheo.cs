@@ -549,7 +549,7 @@ namespace PRIDALIN.Equipment.GeoCom
 		/// <param name="udtDEL_EVENT_BUF_TYPE">event return value</param>
 		///<param name="strInfo">event info as string</param>
 		/// <returns>InstrumentReturnCode</returns>
-		public abstract InstrumentReturnCode DELReport1(int in1, int in2,int out3, ref DEL_EVENT_BUF_TYPE udtDEL_EVENT_BUF_TYPE, ref string strInfo);
+		public abstract InstrumentReturnCode DELReport1(int in1, int in2,ref int out3, ref DEL_EVENT_BUF_TYPE udtDEL_EVENT_BUF_TYPE, ref string strInfo);
 	
 		/// <summary>
 		/// Used to remove the measurement cell calibration data.

@@ -442,6 +442,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 
 		public override InstrumentReturnCode TMCSetAngleColTemp(double dblColTemp)
 		{
+			dblColTemp = Common.CCToRad(dblColTemp);
+
 			return Common.CheckError(VB_TMC_SetAngleColTemp(ref dblColTemp), "VB_TMC_SetAngleColTemp", CLASS_NAME);
 		}
 
@@ -456,6 +458,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 
 		public override InstrumentReturnCode TMCSetAngleVVITemp(double dblVITemp)
 		{
+			dblVITemp = Common.CCToRad(dblVITemp);
+
 			return Common.CheckError(VB_TMC_SetAngleV_VITemp(ref dblVITemp), "VB_TMC_SetAngleV_VITemp", CLASS_NAME);
 		}
 
@@ -524,6 +528,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 
 			if (mRC.errCode != 0)
 			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
 				return mRC;
 			}
 
@@ -557,6 +563,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			mRC = Common.CheckError(VB_TMC_SrvInclineIndex(ref udtTMC_RAW_INCLINE1, ref udtTMC_RAW_INCLINE2), "VB_TMC_SrvInclineIndex", CLASS_NAME);
 			if (mRC.errCode != 0)
 			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
 				return mRC;
 			}
 
@@ -590,6 +598,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			mRC = Common.CheckError(VB_TMC_SrvRawInclineIndex(ref udtTMC_RAW_INCLINE1, ref udtTMC_RAW_INCLINE2), "VB_TMC_SrvRawInclineIndex", CLASS_NAME);
 			if (mRC.errCode != 0)
 			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
 				return mRC;
 			}
 
@@ -625,6 +635,13 @@ namespace PRIDALIN.Equipment.GeoCom2000
 
 			mRC = Common.CheckError(VB_TMC_SrvTiltAxis(ref udtTMC_RAW_ANGLE1, ref udtTMC_ANGLE1, ref udtTMC_RAW_ANGLE2, ref udtTMC_ANGLE2), "VB_TMC_SrvTiltAxis", CLASS_NAME);
 
+			if (mRC.errCode != 0)
+			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
+				return mRC;
+			}
+
 			// Reset timeout
 			mRC = Common.COMSetTimeOut(Common.GetLastTimeout());
 
@@ -652,6 +669,13 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			Common.UpdStructTmcRawAngle(ref udtTMC_RAW_ANGLE2, eUpdateStruct.SetStruct);
 
 			mRC = Common.CheckError(VB_TMC_SrvVerIndex(ref udtTMC_RAW_ANGLE1, ref udtTMC_RAW_ANGLE2), "VB_TMC_SrvVerIndex", CLASS_NAME);
+
+			if (mRC.errCode != 0)
+			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
+				return mRC;
+			}
 
 			// Reset timeout
 			mRC = Common.COMSetTimeOut(Common.GetLastTimeout());
@@ -681,6 +705,13 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			Common.UpdStructTmcRawAngle(ref udtTMC_RAW_ANGLE2, eUpdateStruct.SetStruct);
 
 			mRC = Common.CheckError(VB_TMC_SrvVerRawIndex(ref udtTMC_RAW_ANGLE1, ref udtTMC_RAW_ANGLE2), "VB_TMC_SrvVerRawIndex", CLASS_NAME);
+
+			if (mRC.errCode != 0)
+			{
+				// The timeout set above is put back before the service error is returned.
+				Common.COMSetTimeOut(Common.GetLastTimeout());
+				return mRC;
+			}
 
 			// Reset timeout
 			mRC = Common.COMSetTimeOut(Common.GetLastTimeout());
@@ -1518,8 +1549,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 
 			mRC = TMCGetAngle2(ref udtTMC_ANGLE, ref udtTMC_RAW_INCLINE, ref udtTMC_RAW_ANGLE, eINCLINE_PRG);
 
-			// SPeziell für Kanal 2 Einseiten Messung
-			if(udtTMC_ANGLE.eFace != (int)eFace)
+			// SPeziell für Kanal 2 Einseiten Messung; a failed read keeps its own error
+			if(mRC.errCode == 0 && udtTMC_ANGLE.eFace != (int)eFace)
 			{
 				return Common.GetNotCorrectFaceError(); 
 			}	

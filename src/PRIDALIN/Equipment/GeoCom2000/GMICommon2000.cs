@@ -473,10 +473,12 @@ namespace PRIDALIN.Equipment.GeoCom2000
 					return mRC;
                 }
 
-                // ASCII format is set only after the connection is open, and a failure here leaves
-                // the connection open while mblnConnected stays false.
+                // ASCII format is set only after the connection is open, so a failure here, or in
+                // the timeout restore below, closes the connection again: mblnConnected stays
+                // false and no port is left open.
                 mRC = CheckError(VB_COM_SetComFormat(COM_FORMAT.COM_ASCII), "COM_SetComformat(COM_ASII)", CLASS_NAME);
 				if (mRC.errCode != RC_OK) {
+					VB_COM_CloseConnection();
 					return mRC;
 				}
 				// GetLastTimeout() is evaluated before COMSetTimeOut overwrites mintLastTimeout,
@@ -486,6 +488,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 				// 30 s is set instead.
 				mRC = COMSetTimeOut(GetLastTimeout());
 				if (mRC.errCode != RC_OK) {
+					VB_COM_CloseConnection();
 					return mRC;
 				}
 				// The connected flag is set only after every step has succeeded, so any early
@@ -533,7 +536,12 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		///<exception cref="ApplicationException">Geocom error</exception>      
 		public override PRIDALIN.Equipment.GeoCom.InstrumentReturnCode StopSubSystem()
 		{
-			mRC = CloseConnection();
+			// A start that initialized the DLL but did not connect still holds a session, which
+			// CloseConnection skips; VB_COM_End releases it here.
+			if (mblnConnected == false && mblnInitialized == true)
+				mRC = CheckError(VB_COM_End(), "VB_COM_End", CLASS_NAME);
+			else
+				mRC = CloseConnection();
 			// mblnInitialized is only cleared on success. If CloseConnection skipped the close
 			// because nothing was connected, the outcome depends on whatever mRC held before.
 			if (mRC.errCode == RC_OK)
@@ -626,7 +634,8 @@ namespace PRIDALIN.Equipment.GeoCom2000
 						// error is reported instead of a GeoCom code.
 						mRC = GetVBinternalError();
 					} else {
-						string errorCode = strReply.Substring(p + 1);
+						// The code ends at the first comma; parameters may follow it.
+						string errorCode = strReply.Substring(p + 1).Split(',')[0];
 						if (IsNumeric(errorCode) == false) {
 							// A non-numeric code is reported as error 3, and the whole raw reply
 							// becomes the message.

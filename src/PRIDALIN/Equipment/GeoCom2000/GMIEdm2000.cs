@@ -527,6 +527,11 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			mRC = pEDMSend(eEDMMode, lngXVal, lngYVal, lngZVal);
 			if (mRC.errCode != RC_OK)
 			{
+				// The timeout set above is put back before the send error is returned.
+				if (intTimeoutSec > 0)
+				{
+					Common.COMSetTimeOut(Common.GetLastTimeout());
+				}
 				return mRC;
 			}
 
@@ -554,8 +559,12 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			if (intTimeoutSec > 0)
 			{
 				// Runs only when a timeout was set above, and puts back the value Common reports
-				// as the last timeout.
-				mRC = Common.COMSetTimeOut(Common.GetLastTimeout());
+				// as the last timeout. A failed receive keeps its own error.
+				InstrumentReturnCode rcTimeOut = Common.COMSetTimeOut(Common.GetLastTimeout());
+				if (mRC.errCode == RC_OK)
+				{
+					mRC = rcTimeOut;
+				}
 			}
 
 			// Rückgabe vom EDM-Befehl überprüfen auf Fehler wie z.B. Timeout

@@ -359,7 +359,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
             return Common.GetNotImplForFamily();
         }
 
-        public override InstrumentReturnCode DELReport1(int in1, int in2,int out3, ref DEL_EVENT_BUF_TYPE udtDEL_EVENT_BUF_TYPE, ref string strInfo)
+        public override InstrumentReturnCode DELReport1(int in1, int in2,ref int out3, ref DEL_EVENT_BUF_TYPE udtDEL_EVENT_BUF_TYPE, ref string strInfo)
         {
             return Common.GetNotImplForFamily();
         }
