@@ -261,9 +261,9 @@ namespace ConstructionDataManager.FileUpload {
 
             if(comboBox_1stLanguage.SelectedIndex > 0) {// select entry
                 string lang1 = comboBox_1stLanguage.SelectedItem.ToString();
-                // The 2nd and 3rd picks are cleared first, since the 2nd list they were made from
-                // is rebuilt.
-                if (comboBox_2ndLanguage.Items.Count > 0) {
+                // A 2nd and 3rd pick are cleared first, since the 2nd list they were made from is
+                // rebuilt.
+                if (m_Lang2.Length > 0) {
                     comboBox_2ndLanguage.SelectedIndex = 0;
                 }
                 // The 2nd list is rebuilt from m_Languages without the new first language, so the

@@ -380,9 +380,9 @@ namespace ConstructionDataManager.FileUpload
             if (this.comboBox_1stLanguage.SelectedIndex > 0)
             {
                 string sel1Lang = this.comboBox_1stLanguage.SelectedItem.ToString();
-                // The second and third picks are cleared first, since combo box 2, which they
-                // were made in, is rebuilt.
-                if (this.comboBox_2ndLanguage.Items.Count > 0)
+                // A second and third pick are cleared first, since combo box 2, which they were
+                // made in, is rebuilt.
+                if (m_Lang2.Length > 0)
                     this.comboBox_2ndLanguage.SelectedIndex = 0;
                 // Combo box 2 is rebuilt from the full list minus the first pick, so one file
                 // cannot fill two slots.
