@@ -7,20 +7,10 @@ using Xunit;
 namespace ConstructionDataManager.Tests
 {
     /// <summary>Im/Export ▸ Import ▸ DXF-File through the converter stand-in.</summary>
-    public class DxfImportTests : IDisposable
+    public class DxfImportTests : TempFolderTest
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "dxf-" + Guid.NewGuid().ToString("N"));
-        private readonly string workDir = Environment.CurrentDirectory;
-
-        public DxfImportTests()
+        public DxfImportTests() : base("dxf", true)
         {
-            Directory.CreateDirectory(dir);
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-        }
-
-        public void Dispose()
-        {
-            Environment.CurrentDirectory = workDir;
         }
 
         private static string Point(double e, double n, double h)

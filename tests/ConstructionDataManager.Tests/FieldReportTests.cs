@@ -12,22 +12,19 @@ namespace ConstructionDataManager.Tests
     /// The field report items are enabled only for a registered copy, and the copy stays
     /// unregistered, so these tests begin behind that check, at DownloadFieldreport.
     /// </summary>
-    public class FieldReportTests : IDisposable
+    public class FieldReportTests : TempFolderTest
     {
         private const string M1 = "*11....+0000000000000P01 81..40+0000000001000500 82..40+0000000002000250 83..40+0000000000012000 71....+000000000000KERB ";
         private const string M2 = "*11....+0000000000000P02 81..40+0000000001010000 82..40+0000000002005000 83..40+0000000000000500 71....+0000000000000000 ";
-        private readonly string saveDir = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
-        private readonly string workDir = Environment.CurrentDirectory;
 
-        public FieldReportTests()
+        public FieldReportTests() : base("reports", true)
         {
-            Directory.CreateDirectory(saveDir);
-            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         }
 
-        public void Dispose()
+        /// <summary>Also ends the Notepad windows the text reports opened.</summary>
+        public override void Dispose()
         {
-            Environment.CurrentDirectory = workDir;
+            base.Dispose();
             foreach (string proc in Directory.GetDirectories("/proc"))
             {
                 try
@@ -63,10 +60,10 @@ namespace ConstructionDataManager.Tests
                     Ui.ClickButton(f, "OK");
                     return true;
                 }
-                return PickFirstJob(f) || Ui.AnswerFileDialog(f, suggested => Path.Combine(saveDir, suggested));
+                return PickFirstJob(f) || Ui.AnswerFileDialog(f, suggested => Path.Combine(dir, suggested));
             });
             form.Dispose();
-            string saved = Directory.GetFiles(saveDir).Single();
+            string saved = Directory.GetFiles(dir).Single();
             Assert.Matches(@"^SITE-\d{8}-\d{6}\." + (dxf ? "dxf" : "txt") + "$", Path.GetFileName(saved));
             return File.ReadAllText(saved);
         }
@@ -97,7 +94,7 @@ namespace ConstructionDataManager.Tests
         [Fact]
         public void AMissingFormatFileIsReportedAndNothingIsSavedAndTheLinkIsClosed()
         {
-            Environment.CurrentDirectory = saveDir;
+            Environment.CurrentDirectory = dir;
             new Instrument().Job(1, "SITE", "M " + M1);
             MainForm form = App.Start();
             Ui.Run(() => UploadDownload.DownloadFieldreport(form, App.Communication, true), PickFirstJob);
@@ -105,13 +102,13 @@ namespace ConstructionDataManager.Tests
             form.Dispose();
             Assert.False(connected);
             Assert.Equal(new[] { "File does not exist: dxf.frt" }, Ui.Messages);
-            Assert.Empty(Directory.GetFiles(saveDir));
+            Assert.Empty(Directory.GetFiles(dir));
         }
 
         [Fact]
         public void RelayDropsMarkersAndStopsAtTheEndCharacter()
         {
-            string formatDir = Path.Combine(saveDir, "format");
+            string formatDir = Path.Combine(dir, "format");
             Directory.CreateDirectory(formatDir);
             File.WriteAllText(Path.Combine(formatDir, "dxf.frt"), "[POINT]\n{ID}\x16\n\x16\n[END]\nLAST\x1AIGNORED\nNEVER\n");
             Environment.CurrentDirectory = formatDir;
@@ -119,10 +116,10 @@ namespace ConstructionDataManager.Tests
             MainForm form = App.Start();
             Ui.Run(() => UploadDownload.DownloadFieldreport(form, App.Communication, true), f =>
             {
-                return PickFirstJob(f) || Ui.AnswerFileDialog(f, suggested => Path.Combine(saveDir, suggested));
+                return PickFirstJob(f) || Ui.AnswerFileDialog(f, suggested => Path.Combine(dir, suggested));
             });
             form.Dispose();
-            Assert.Equal("P01\nP02\nLAST", File.ReadAllText(Directory.GetFiles(saveDir).Single()));
+            Assert.Equal("P01\nP02\nLAST", File.ReadAllText(Directory.GetFiles(dir).Single()));
         }
     }
 }

@@ -8,7 +8,7 @@ using Xunit;
 namespace ConstructionDataManager.Tests
 {
     /// <summary>The point file jobs of the main window: New, Open, Save, Save As, Import, Export, Exit.</summary>
-    public class PointFileTests : IDisposable
+    public class PointFileTests : TempFolderTest
     {
         internal const string Gsi16 =
             "*11....+0000000000000P01 81..40+0000000001000500 82..40+0000000002000250 83..46-0000000000012345 71....+000000000000KERB \r\n" +
@@ -16,16 +16,9 @@ namespace ConstructionDataManager.Tests
         private const string Gsi8 =
             "110001+0000P001 81..00+01000500 82..00+02000250 83..00+00000500 \r\n" +
             "110002+0000P002 81..00+01010000 82..00+02005000 \r\n";
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "points-" + Guid.NewGuid().ToString("N"));
 
-        public PointFileTests()
+        public PointFileTests() : base("points")
         {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
         }
 
         private string Write(string name, string content)

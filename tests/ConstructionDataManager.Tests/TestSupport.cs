@@ -166,6 +166,31 @@ namespace ConstructionDataManager.Tests
     }
 
     /// <summary>
+    /// A fresh temporary folder for each test, deleted afterwards. With inProgramFolder the test
+    /// also runs in the program's folder, where the program finds its format files and converters;
+    /// the working folder is set back afterwards.
+    /// </summary>
+    public abstract class TempFolderTest : IDisposable
+    {
+        protected readonly string dir;
+        private readonly string workDir = Environment.CurrentDirectory;
+
+        protected TempFolderTest(string prefix, bool inProgramFolder = false)
+        {
+            dir = Path.Combine(Path.GetTempPath(), prefix + "-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            if (inProgramFolder)
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        public virtual void Dispose()
+        {
+            Environment.CurrentDirectory = workDir;
+            Directory.Delete(dir, true);
+        }
+    }
+
+    /// <summary>
     /// A fresh state folder for the instrument stand-in (stubs/GEOCOMS2K), named by BUILDER_SIM_DIR.
     /// </summary>
     internal class Instrument

@@ -11,19 +11,12 @@ using Xunit;
 namespace ConstructionDataManager.Tests
 {
     /// <summary>Options ▸ Communication Parameters and Tools ▸ Software Upload (FileUploadWizard).</summary>
-    public class WizardTests : IDisposable
+    public class WizardTests : TempFolderTest
     {
         private static readonly string ConfigDir = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Alrinor Construction Data Manager\";
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N"));
 
-        public WizardTests()
+        public WizardTests() : base("wizard")
         {
-            Directory.CreateDirectory(dir);
-        }
-
-        public void Dispose()
-        {
-            Directory.Delete(dir, true);
         }
 
         /// <summary>
