@@ -1299,14 +1299,14 @@ namespace ConstructionDataManager.JobPick
                     ManualResetEvent mResetEvent = new ManualResetEvent(false);
                     mResetEvent.Handle = rapiContainer.ri.heRapiInit;
                     // Waits up to 5000 ms for RAPI to initialise. An hrRapiInit of 0 is the
-                    // HRESULT for success, and only then is GeoCom started on RPC_COM_1 at 115200
+                    // HRESULT for success, and only then is GeoCom started on USB at 115200
                     // baud. RAPI is closed on every path.
                     if (mResetEvent.WaitOne(5000, false))
                     {
                         if (rapiContainer.ri.hrRapiInit == 0)
                         {
                             rapiContainer.RapiClose();
-                            iRC = communicationSettings.moGMI.Common.StartSubSystem(PRIDALIN.Equipment.GeoCom.COM_PORT.RPC_COM_1, PRIDALIN.Equipment.GeoCom.COM_BAUD_RATE.COM_BAUD_115200, 1);
+                            iRC = communicationSettings.moGMI.Common.StartSubSystem(PRIDALIN.Equipment.GeoCom.COM_PORT.COM_USB, PRIDALIN.Equipment.GeoCom.COM_BAUD_RATE.COM_BAUD_115200, 1);
                         }
                         else
                         {

@@ -98,7 +98,6 @@ namespace PRIDALIN.Equipment.GeoCom
         COM_24 = 23,
         COM_USB = 24,
         COM_TCP = 25,
-        RPC_COM_1 = COM_USB,
     }
 
     /// <summary>
@@ -427,9 +426,7 @@ namespace PRIDALIN.Equipment.GeoCom
         errVBStringsNotEqual = 31997,
         errVBCollHandling = 31998,
         errGeocomGlobal = 31999,
-        errVBinternealError = 32000,
-        errGeocomInternal = errGeocomGlobal,
-        errVBInternal = errVBinternealError,
+        errVBInternal = 32000,
     }
 
     [ComVisible(true)]

@@ -12,7 +12,6 @@ namespace PRIDALIN.Equipment.GeoCom
 					/// </summary>
 					OFF, 
 					ON_, 
-					REBOOT,
-					OFF_ = OFF
+					REBOOT
 				}
 }

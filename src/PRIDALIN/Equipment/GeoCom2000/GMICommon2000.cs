@@ -683,10 +683,10 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		///<param name="eOnOff">ON_OFF type</param> 
 		public override PRIDALIN.Equipment.GeoCom.InstrumentReturnCode COMSwitchInstrumentOnOff(PRIDALIN.Equipment.GeoCom.eON_OFF_TYPE eOnOff)
 		{
-			// This local shadows the mRC field. For any value other than OFF_, ON_ or REBOOT, a
+			// This local shadows the mRC field. For any value other than OFF, ON_ or REBOOT, a
 			// default-constructed result is returned without any DLL call.
 			PRIDALIN.Equipment.GeoCom.InstrumentReturnCode mRC = new PRIDALIN.Equipment.GeoCom.InstrumentReturnCode();
-			if ((int)eOnOff == (int)PRIDALIN.Equipment.GeoCom.eON_OFF_TYPE.OFF_)
+			if (eOnOff == PRIDALIN.Equipment.GeoCom.eON_OFF_TYPE.OFF)
 			{
 				COM_TPS_STOP_MODE intOffMode = COM_TPS_STOP_MODE.COM_TPS_STOP_SHUT_DOWN;
 				mRC = CheckError(VB_COM_SwitchOffTPS(ref intOffMode), "VB_COM_SwitchOffTPS(0)", CLASS_NAME);
@@ -698,7 +698,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			}
 			if (eOnOff == PRIDALIN.Equipment.GeoCom.eON_OFF_TYPE.REBOOT)
 			{
-				// REBOOT uses stop mode 2, while OFF_ uses mode 0 (shut down).
+				// REBOOT uses stop mode 2, while OFF uses mode 0 (shut down).
 				COM_TPS_STOP_MODE intOffMode = COM_TPS_STOP_MODE.COM_TPS_STOP_REBOOT;
 				mRC = CheckError(VB_COM_SwitchOffTPS(ref intOffMode), "VB_COM_SwitchOffTPS(2)", CLASS_NAME);
 			}
@@ -751,7 +751,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		///<returns>errorstructure @see:InstrRetCode</returns> 
 		public override PRIDALIN.Equipment.GeoCom.InstrumentReturnCode GetGeocomGlobalError()
 		{
-			mRC.errCode = (int)PRIDALIN.Equipment.GeoCom.InstrRetCode.errGeocomInternal;
+			mRC.errCode = (int)PRIDALIN.Equipment.GeoCom.InstrRetCode.errGeocomGlobal;
 			mRC.errMessage = ERR_GEOCOM;
 			return mRC;
 		}
