@@ -6,7 +6,7 @@ namespace PRIDALIN.Equipment.GeoCom
     public struct ANG_LONG_DATA
     {
         /// <summary>
-        /// This must stay equal to the SizeConst below: 0x4b is 75 ints, or 300 bytes.
+        /// 0x4b is 75 ints, or 300 bytes.
         /// </summary>
         public const short ANG_MAX_LONG = 0x4b;
         /// <summary>
@@ -18,7 +18,7 @@ namespace PRIDALIN.Equipment.GeoCom
         /// Allocate all 75 elements before marshalling, because a shorter array cannot fill the
         /// fixed block.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=0x4b)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=ANG_MAX_LONG)]
         public int[] alLong;
     }
 
@@ -103,10 +103,7 @@ namespace PRIDALIN.Equipment.GeoCom
     public struct ATA_PS_DISTSIG_ST
     {
         private const int ATA_PS_MAX_DISTANDSIGN = 4;
-        /// <summary>
-        /// This is kept in step with ATA_PS_MAX_DISTANDSIGN by hand, so change both together.
-        /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst=4)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst=ATA_PS_MAX_DISTANDSIGN)]
         public short[] unBuffer;
         public short unNumber;
     }

@@ -233,12 +233,12 @@ namespace PRIDALIN.Equipment.GeoCom2000
 			}
 		}
 		
-		private bool IsNumeric(object num)
+		private bool IsNumeric(string num)
 		{ 
 			double result;
-			// The cast throws for a non-string argument. A null string just yields false. Parsing
-			// follows the current culture, so decimal and group separators depend on the machine.
-			return double.TryParse((string)num,System.Globalization.NumberStyles.Number,System.Globalization.CultureInfo.CurrentCulture,out result);
+			// A null string just yields false. Parsing follows the current culture, so decimal and
+			// group separators depend on the machine.
+			return double.TryParse(num,System.Globalization.NumberStyles.Number,System.Globalization.CultureInfo.CurrentCulture,out result);
 		}
 
 		/// <summary> CheckError </summary>
@@ -256,8 +256,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 				StringBuilder dllmsg = new StringBuilder(MAX_STRING_GEOCOM);
 				// The code is narrowed to short for the text lookup, but errCode keeps the full
 				// int value. If the lookup itself fails, a fixed fallback message is used.
-				int t = VB_COM_GetErrorText((short)(intRetCode),dllmsg);
-				if (t == RC_OK)
+				if (VB_COM_GetErrorText((short)(intRetCode),dllmsg) == RC_OK)
 				{
 					mRC.errCode = intRetCode;
 					mRC.errMessage = dllmsg.ToString();
@@ -913,7 +912,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 				// The conversion happens in place. Calling twice with GetStruct scales the values
 				// twice, so each struct must be converted exactly once per direction. Any other
 				// eUpdateStruct value leaves the struct unchanged.
-				if ((int)eUpdateStruct == (int)PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
+				if (eUpdateStruct == PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
 				{
 					udtTMC_ANGLE.dHz = RadToCC(udtTMC_ANGLE.dHz);
 					udtTMC_ANGLE.dAngleAccuracy = RadToCC(udtTMC_ANGLE.dAngleAccuracy);
@@ -948,7 +947,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		{
 			try
 			{
-				if ((int)eUpdateStruct == (int)PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
+				if (eUpdateStruct == PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
 				{
 					udtTMC_INCLINE.dAccuracyIncline = RadToCC(udtTMC_INCLINE.dAccuracyIncline);
 					udtTMC_INCLINE.dCrossIncline = RadToCC(udtTMC_INCLINE.dCrossIncline);
@@ -973,7 +972,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		{
 			try
 			{
-				if ((int)eUpdateStruct == (int)PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
+				if (eUpdateStruct == PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
 				{
 					udtTMC_RAW_ANGLE.dAngleAccuracyRaw = RadToCC(udtTMC_RAW_ANGLE.dAngleAccuracyRaw);
 					udtTMC_RAW_ANGLE.dHzRaw = RadToCC(udtTMC_RAW_ANGLE.dHzRaw);
@@ -1000,7 +999,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		{
 			try
 			{
-				if ((int)eUpdateStruct == (int)PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
+				if (eUpdateStruct == PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
 				{
 					udtTMC_RAW_INCLINE.dAccuracyInclineRaw = RadToCC(udtTMC_RAW_INCLINE.dAccuracyInclineRaw);
 					udtTMC_RAW_INCLINE.dCrossInclineRaw = RadToCC(udtTMC_RAW_INCLINE.dCrossInclineRaw);
@@ -1032,7 +1031,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
 		{
 			try
 			{
-				if ((int)eUpdateStruct == (int)PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
+				if (eUpdateStruct == PRIDALIN.Equipment.GeoCom.eUpdateStruct.GetStruct)
 				{
 					udtANG_RESULT_ST.dAngleAcc = RadToCC(udtANG_RESULT_ST.dAngleAcc);
 					udtANG_RESULT_ST.dHzR = RadToCC(udtANG_RESULT_ST.dHzR);
