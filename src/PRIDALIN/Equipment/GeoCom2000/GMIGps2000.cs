@@ -204,9 +204,7 @@ namespace PRIDALIN.Equipment.GeoCom2000
         {
             try
             {
-                string str;
-                str = "GPS";
-                return str;
+                return "GPS";
             }
             catch (System.ApplicationException ex)
             {
