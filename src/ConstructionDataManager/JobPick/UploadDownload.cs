@@ -182,9 +182,7 @@ namespace ConstructionDataManager.JobPick
 
             //Max block length is 450
             PRIDALIN.Equipment.GeoCom.FTR_BLOCK FileBlock = new PRIDALIN.Equipment.GeoCom.FTR_BLOCK();
-            // The block count at setup is worked out from the same 450, so both must change
-            // together.
-            FileBlock.FTR_BLOCK_val = new byte[450];
+            FileBlock.FTR_BLOCK_val = new byte[PRIDALIN.Equipment.GeoCom.FTR_BLOCK.FTR_MAX_BLOCKSIZE];
 
             FileStream InstrumentFile = null;
 
@@ -195,7 +193,7 @@ namespace ConstructionDataManager.JobPick
             try
             {
                 InstrumentFile = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-                iBlock = Convert.ToInt32(communicationSettings.moGMI.Periph.Ceil(Convert.ToDouble(InstrumentFile.Length) / 450, 0));
+                iBlock = Convert.ToInt32(communicationSettings.moGMI.Periph.Ceil(Convert.ToDouble(InstrumentFile.Length) / PRIDALIN.Equipment.GeoCom.FTR_BLOCK.FTR_MAX_BLOCKSIZE, 0));
                 iRC = communicationSettings.moGMI.Periph.FTRSetupUpload(PRIDALIN.Equipment.GeoCom.eFTR_DEVICETYPE.FTR_DEVICE_SYSTEMMEMORY, PRIDALIN.Equipment.GeoCom.eFTR_FILETYPE.FTR_FILE_FIRMWARE, sFilename, iBlock);
                 if (!iRC.OK())
                 {
@@ -235,14 +233,14 @@ namespace ConstructionDataManager.JobPick
                 iRC = communicationSettings.moGMI.Common.COMSetTimeOut(newTimeOut);
                 ((ConstructionDataManager.FileUpload.FileUploadWizard)parentForm).StartInstallTimer();
                 ((ConstructionDataManager.FileUpload.FileUploadWizard)parentForm).AddToFileLbl(" install");
-                PRIDALIN.Equipment.GeoCom.eLOD_OBJECT ConstData;
-                // A filecode of 120 installs the file as a key file. Any other value installs it
+                PRIDALIN.Equipment.GeoCom.eLOD_OBJECT lodObject;
+                // The key file code installs the file as a key file. Any other value installs it
                 // as sensor firmware.
-                if (filecode == 120)
-                    ConstData = PRIDALIN.Equipment.GeoCom.eLOD_OBJECT.LOD_OBJECT_KEYFILE;
+                if (filecode == Constants.fileTypeKey)
+                    lodObject = PRIDALIN.Equipment.GeoCom.eLOD_OBJECT.LOD_OBJECT_KEYFILE;
                 else
-                    ConstData = PRIDALIN.Equipment.GeoCom.eLOD_OBJECT.LOD_OBJECT_SENSOR_FW;
-                iRC = communicationSettings.moGMI.Periph.LODUploadObject(ConstData, sFilename);
+                    lodObject = PRIDALIN.Equipment.GeoCom.eLOD_OBJECT.LOD_OBJECT_SENSOR_FW;
+                iRC = communicationSettings.moGMI.Periph.LODUploadObject(lodObject, sFilename);
 
                 if (!iRC.OK())
                 {
@@ -466,7 +464,7 @@ namespace ConstructionDataManager.JobPick
                             // the job number and replaces the number that was tried.
                             if (!result.Contains("@"))
                             {
-                                string[] newJobNumber = result.Split(jobDelimter, 4);
+                                string[] newJobNumber = result.Split(jobDelimiter, 4);
                                 jobCounter = Convert.ToInt32(newJobNumber[1]);
                             }
                             jobPickData.JobNumber = jobCounter;
@@ -854,7 +852,7 @@ namespace ConstructionDataManager.JobPick
                 try
                 {
                     // select format
-                    result = SendCommand("FORM/SET/5", communicationSettings);
+                    result = SendCommand("FORM/SET/" + slotFieldreport.ToString(), communicationSettings);
                     if (result == null)
                         communicationSettings.moGMI.Common.COMReceiveResult(ref result);
 
@@ -1001,7 +999,7 @@ namespace ConstructionDataManager.JobPick
         /// <summary>
         /// Separator for the job list entries and the JOB/SET replies.
         /// </summary>
-        static char[] jobDelimter = { ',' };
+        static char[] jobDelimiter = { ',' };
 
         static int[] fixPoints = new int[MAXJOBS];
         static int[] measPoints = new int[MAXJOBS];
@@ -1051,17 +1049,17 @@ namespace ConstructionDataManager.JobPick
                         return false;
                     }
                     // split answer
-                    string[] apsArray = result.Split(jobDelimter, 4);
+                    string[] jobFields = result.Split(jobDelimiter, 4);
                     try
                     {
                         {
                             // Entries past MAXJOBS are still counted, but their data is dropped.
                             if (count < MAXJOBS)
                             {
-                                jobNames[count] = apsArray[0];
-                                jobNumbers[count] = Convert.ToInt32(apsArray[1]);
-                                fixPoints[count] = Convert.ToInt32(apsArray[2]);
-                                measPoints[count] = Convert.ToInt32(apsArray[3]);
+                                jobNames[count] = jobFields[0];
+                                jobNumbers[count] = Convert.ToInt32(jobFields[1]);
+                                fixPoints[count] = Convert.ToInt32(jobFields[2]);
+                                measPoints[count] = Convert.ToInt32(jobFields[3]);
                             }
                             count++;
                         }
@@ -1120,8 +1118,7 @@ namespace ConstructionDataManager.JobPick
 
             const string formatWaitMsg = "Uploading Formatfile";
             string caption1 = Language.GetText("WAITMSG_UPLOAD_FORMATFILE", formatWaitMsg);
-            string errorText1 = (caption1 + " " + formatfile);
-            WaitMessageForm waitForm = new WaitMessageForm(errorText1);
+            WaitMessageForm waitForm = new WaitMessageForm(caption1 + " " + formatfile);
             waitForm.Show(parentForm);
 
             try
@@ -1503,7 +1500,7 @@ namespace ConstructionDataManager.JobPick
 
             VersionNr = (ushort)shortVersionNr;
             ReleaseNr = (ushort)shortReleaseNr;
-            SpecialInfo = (byte)0;
+            SpecialInfo = 0;
             BuildNr = (ushort)shortBuildNr;
             return CloseGMIConnection(communicationSettings);
         }
