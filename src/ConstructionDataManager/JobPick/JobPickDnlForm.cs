@@ -73,10 +73,10 @@ namespace ConstructionDataManager.JobPick
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.btnCancel;
 			this.ClientSize = new System.Drawing.Size(402, 72);
-			this.Controls.Add((System.Windows.Forms.Control)this.lblJobname);
-			this.Controls.Add((System.Windows.Forms.Control)this.lblMeasblock);
-			this.Controls.Add((System.Windows.Forms.Control)this.lblFixpoint);
-			this.Controls.Add((System.Windows.Forms.Control)this.btnCancel);
+			this.Controls.Add(this.lblJobname);
+			this.Controls.Add(this.lblMeasblock);
+			this.Controls.Add(this.lblFixpoint);
+			this.Controls.Add(this.btnCancel);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Name = "JobPickDnlForm";
 			this.ShowInTaskbar = false;
