@@ -119,18 +119,18 @@ namespace ConstructionDataManager.GeoComWrapper
         public string sendComm(string outCom)
         {
             string returnvalue = "";
-            StringBuilder temp = new StringBuilder();
+            StringBuilder chunk = new StringBuilder();
             if(write( outCom.ToCharArray() ) >= 0)
             {
-                // temp starts empty, so the first pass always reads before the end test.
-                while(temp != null)
+                // chunk starts empty, so the first pass always reads before the end test.
+                while(chunk != null)
                 {
-                    if(temp.ToString() == "\n")
+                    if(chunk.ToString() == "\n")
                         break;
-                    temp = read();
-                    if (temp != null && temp.ToString() != "\r" && temp.ToString() != "\n")
+                    chunk = read();
+                    if (chunk != null && chunk.ToString() != "\r" && chunk.ToString() != "\n")
                     {
-                        returnvalue += temp.ToString();
+                        returnvalue += chunk.ToString();
                     }
                 }
             }

@@ -10,17 +10,13 @@ namespace ConstructionDataManager.SerialPorts
         public int WriteTotalTimeoutMultiplier;
         public int WriteTotalTimeoutConstant;
 
-        /// <summary>
-        /// Argument order is read interval, read multiplier, read constant, then write multiplier,
-        /// write constant.
-        /// </summary>
-        public SerialStreamTimeouts(int r1, int r2, int r3, int w1, int w2)
+        public SerialStreamTimeouts(int readInterval, int readMultiplier, int readConstant, int writeMultiplier, int writeConstant)
         {
-            ReadIntervalTimeout = r1;
-            ReadTotalTimeoutMultiplier = r2;
-            ReadTotalTimeoutConstant = r3;
-            WriteTotalTimeoutMultiplier = w1;
-            WriteTotalTimeoutConstant = w2;
+            ReadIntervalTimeout = readInterval;
+            ReadTotalTimeoutMultiplier = readMultiplier;
+            ReadTotalTimeoutConstant = readConstant;
+            WriteTotalTimeoutMultiplier = writeMultiplier;
+            WriteTotalTimeoutConstant = writeConstant;
         }
 
         /// <summary>
