@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 /// <summary>
 /// Members take 0 to 9 in declared order, so inserting one shifts every later value.
 /// </summary>
@@ -29,17 +27,4 @@ internal enum DEV_TYPE
     BUILDER_300,
     BUILDER_400,
     BUILDER_500
-}
-
-internal class SharedLookups
-{
-    internal static Dictionary<string, int> FirstLookup;
-
-    internal static Dictionary<string, int> SecondLookup;
-
-    internal static Dictionary<string, int> ThirdLookup;
-
-    internal static Dictionary<string, int> FourthLookup;
-
-    internal static Dictionary<string, int> FifthLookup;
 }
