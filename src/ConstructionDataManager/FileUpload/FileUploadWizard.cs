@@ -84,7 +84,7 @@ namespace ConstructionDataManager.FileUpload
                 // get wizard settings
                 string configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Alrinor Construction Data Manager\\";
                 if (System.IO.Directory.Exists(configPath) == false) System.IO.Directory.CreateDirectory(configPath);
-                configPath = configPath + "wizardSettings.cfg";
+                configPath = configPath + Constants.WizardSetFileName;
                 // An empty file is created on first run so that ReadAllLines and later
                 // UpdateSetting calls find it. With no lines, the settings set above stay as they
                 // are.
@@ -162,7 +162,7 @@ namespace ConstructionDataManager.FileUpload
             {
                 string configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Alrinor Construction Data Manager\\";
                 if (System.IO.Directory.Exists(configPath) == false) System.IO.Directory.CreateDirectory(configPath);
-                configPath = configPath + "wizardSettings.cfg";
+                configPath = configPath + Constants.WizardSetFileName;
                 System.IO.File.Create(configPath).Close();
             }
         }
@@ -170,7 +170,7 @@ namespace ConstructionDataManager.FileUpload
         public void UpdateSetting(string key, string value)
             {
                 // get settingsfile
-                string configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Alrinor Construction Data Manager\\wizardSettings.cfg";
+                string configPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + "\\Alrinor Construction Data Manager\\" + Constants.WizardSetFileName;
                 // The file must already exist, or ReadAllLines throws FileNotFoundException. The
                 // constructor creates it empty on first run.
                 string[] lines = System.IO.File.ReadAllLines(configPath);

@@ -189,12 +189,12 @@ namespace ConstructionDataManager.FileUpload
             if(m_EdmDlg)
             {
                 textBox_Directory.Text = m_Parent.settings.edmDirectory;
-                SearchPattern = "*.fw";
+                SearchPattern = Constants.fwFileFormat;
             }
             else
             {
                 textBox_Directory.Text = m_Parent.settings.keyDirectory;
-                SearchPattern = "*.key";
+                SearchPattern = Constants.keyFileFormat;
             }
 
             // A folder that no longer exists blanks the text box, so GetFiles is not called on it.
@@ -231,14 +231,14 @@ namespace ConstructionDataManager.FileUpload
                     if (file.Length > len)
                         fileName = file.Substring(len);
                     //For EDM checks File Name
-                    if (m_EdmDlg && fileName.ToUpper().IndexOf("BUILDER_EDM".ToUpper()) >= 0)
+                    if (m_EdmDlg && fileName.ToUpper().IndexOf(Constants.edmFileSearchString) >= 0)
                     {
                         if (!header.UpdatefileInformations(file))
                         {
                             continue;
                         }
-                        if (header.ContentType == 377u &&
-                            header.LogicalName == "DR DRL FW")
+                        if (header.ContentType == Constants.ContentType &&
+                            header.LogicalName == Constants.edmName)
                         {
                             this.listBox_FileSelection.Items.Add(fileName);
                         }

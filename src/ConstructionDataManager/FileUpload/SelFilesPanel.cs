@@ -111,7 +111,7 @@ namespace ConstructionDataManager.FileUpload {
                 comboBox_3rdLanguage.Enabled = false;
 
                 // get fw-file-info
-                string[] files = Directory.GetFiles(textBox_Directory.Text, "*.fw");
+                string[] files = Directory.GetFiles(textBox_Directory.Text, Constants.fwFileFormat);
                 comboBox_1stLanguage.Items.Clear();
                 comboBox_2ndLanguage.Items.Clear();
                 comboBox_3rdLanguage.Items.Clear();
@@ -139,9 +139,9 @@ namespace ConstructionDataManager.FileUpload {
                     FileHeaderCheck fhc = new FileHeaderCheck();
 
                     // Check for languages
-                    if (str.ToUpper().IndexOf("BUILDER_LANG".ToUpper()) >= 0) {
+                    if (str.ToUpper().IndexOf(Constants.langFileSearchString) >= 0) {
                         if (fhc.UpdatefileInformations(filestr)) {
-                            if (fhc.ContentType == 0x179 && fhc.LogicalName == "Language") {
+                            if (fhc.ContentType == Constants.ContentType && fhc.LogicalName == Constants.langName) {
                                 // Check if language is enabled on this gsi device
                                 bool lang_enabled = false;
                                 if (ReducedLanguageSet) {
@@ -168,12 +168,12 @@ namespace ConstructionDataManager.FileUpload {
                         }
                     }
                     // Check for firmware
-                    else if (str.ToUpper().IndexOf("BUILDER".ToUpper()) >= 0 && str.ToUpper().IndexOf("BUILDER_EDM".ToUpper()) < 0) {
+                    else if (str.ToUpper().IndexOf(Constants.fwFileSearchString) >= 0 && str.ToUpper().IndexOf(Constants.edmFileSearchString) < 0) {
                         // When fw_check_enable is false the firmware headers are not read and the
                         // list is left untouched, so the current firmware selection survives the
                         // rescan.
                         if (fw_check_enable && fhc.UpdatefileInformations(filestr)) {
-                            if (fhc.ContentType == 0x179 && fhc.LogicalName == "Firmware") {
+                            if (fhc.ContentType == Constants.ContentType && fhc.LogicalName == Constants.fwLogName) {
                                 fw_vers = "/" + fhc.Version + "/";
                                 string item = fw_vers + str;
 
@@ -437,7 +437,7 @@ namespace ConstructionDataManager.FileUpload {
                 return "";
 
             // With fewer than two '/' in the string, index 1 is out of range and this throws.
-            String[] fPath = filename.Split(new char[] { '/' });
+            String[] fPath = filename.Split(Constants.fileVerSplitter);
             return fPath[1];
         }
 
@@ -449,7 +449,7 @@ namespace ConstructionDataManager.FileUpload {
             if (filename == null)
                 return "";
 
-            String[] fPath = filename.Split(new char[] { '/' });
+            String[] fPath = filename.Split(Constants.fileVerSplitter);
             return fPath[2];
         }
 

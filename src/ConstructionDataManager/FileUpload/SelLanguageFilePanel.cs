@@ -279,7 +279,7 @@ namespace ConstructionDataManager.FileUpload
 
             if (this.textBox_Directory.Text.Length > 0)
             {
-                String[] files = System.IO.Directory.GetFiles(m_Parent.settings.fileDirectory, "*.fw");
+                String[] files = System.IO.Directory.GetFiles(m_Parent.settings.fileDirectory, Constants.fwFileFormat);
                 this.comboBox_1stLanguage.Items.Clear();
                 this.comboBox_2ndLanguage.Items.Clear();
                 this.comboBox_3rdLanguage.Items.Clear();
@@ -298,15 +298,15 @@ namespace ConstructionDataManager.FileUpload
                         fileName = file.Substring(len);
 
                     // Case-insensitive name filter. Only such files get their header read.
-                    if (fileName.ToUpper().IndexOf("BUILDER_LANG".ToUpper()) >= 0)
+                    if (fileName.ToUpper().IndexOf(Constants.langFileSearchString) >= 0)
                     {
                         // Files whose header cannot be read are skipped.
                         if (!header.UpdatefileInformations(file))
                         {
                             continue;
                         }
-                        if (header.ContentType == 377u &&
-                            header.LogicalName == "Language")
+                        if (header.ContentType == Constants.ContentType &&
+                            header.LogicalName == Constants.langName)
                         {
                             // The same string becomes the prefix of the entry text, e.g. version
                             // "1.2" and "x.fw" give "/1.2/x.fw".

@@ -85,7 +85,7 @@ namespace ConstructionDataManager.FileUpload
                     Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
                     Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.fwFile);
                     // Each file type has its own code, which is passed to startUpload.
-                    Upload_file.fileCode = 118u;
+                    Upload_file.fileCode = Constants.fileTypeFw;
 
                     // If the file is missing, FileInfo.Length throws here, before the upload thread
                     // starts, and the catch below reports it.
@@ -106,7 +106,7 @@ namespace ConstructionDataManager.FileUpload
                         {
                             Upload_file.filename = m_Parent.settings.fileDirectory + "\\";
                             Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.langFilesList[i]);
-                            Upload_file.fileCode = 121u;
+                            Upload_file.fileCode = Constants.fileTypeLanguage;
 
                             FileInfo info2 = new FileInfo(Upload_file.filename);
                             Upload_file.filesize = info2.Length;
@@ -124,7 +124,7 @@ namespace ConstructionDataManager.FileUpload
                     {
                         Upload_file.filename = m_Parent.settings.edmDirectory + "\\";
                         Upload_file.filename = Upload_file.filename + FWname(f);
-                        Upload_file.fileCode = 122u;
+                        Upload_file.fileCode = Constants.fileTypeTermFw;
 
                         FileInfo info3 = new FileInfo(Upload_file.filename);
                         Upload_file.filesize = info3.Length;
@@ -142,7 +142,7 @@ namespace ConstructionDataManager.FileUpload
                     {
                         Upload_file.filename = m_Parent.settings.keyDirectory + "\\";
                         Upload_file.filename = Upload_file.filename + FWname(f);
-                        Upload_file.fileCode = 120u;
+                        Upload_file.fileCode = Constants.fileTypeKey;
 
                         FileInfo info4 = new FileInfo(Upload_file.filename);
                         Upload_file.filesize = info4.Length;
@@ -387,11 +387,11 @@ namespace ConstructionDataManager.FileUpload
         {
             if (filename == null) return "";
 
-            if (!filename.Contains('/'.ToString())) // if there is no path in string
+            if (!filename.Contains(Constants.fileVerSplitter.ToString())) // if there is no path in string
             {
                 return filename; // return file only  
             }
-            string[] w = filename.Split('/');
+            string[] w = filename.Split(Constants.fileVerSplitter);
             return w[2];    // returns firmware filename
         }
 

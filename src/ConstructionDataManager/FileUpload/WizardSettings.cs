@@ -39,11 +39,11 @@ namespace ConstructionDataManager.FileUpload
             }
 
             // Top baud rate per instrument model; the 400 and 500 series share the 115200 limit.
-            maxBaudrates[DEV_TYPE.BUILDER_OLD] = 19200;
-            maxBaudrates[DEV_TYPE.BUILDER_200] = 38400;
-            maxBaudrates[DEV_TYPE.BUILDER_300] = 57600;
-            maxBaudrates[DEV_TYPE.BUILDER_400] = 115200;
-            maxBaudrates[DEV_TYPE.BUILDER_500] = 115200;
+            maxBaudrates[DEV_TYPE.BUILDER_OLD] = Constants.BuilderOLDMaxBaud;
+            maxBaudrates[DEV_TYPE.BUILDER_200] = Constants.Builder200MaxBaud;
+            maxBaudrates[DEV_TYPE.BUILDER_300] = Constants.Builder300MaxBaud;
+            maxBaudrates[DEV_TYPE.BUILDER_400] = Constants.Builder400MaxBaud;
+            maxBaudrates[DEV_TYPE.BUILDER_500] = Constants.Builder500MaxBaud;
 
             deviceNames[DEV_TYPE.BUILDER_OLD] = Language.GetText("INSTR_TYPE_OLD", "Builder RM/Mp/RMp/200");
             deviceNames[DEV_TYPE.BUILDER_200] = Language.GetText("INSTR_TYPE_200", "Builder 200 series");
