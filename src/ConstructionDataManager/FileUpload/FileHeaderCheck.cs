@@ -88,7 +88,7 @@ namespace ConstructionDataManager.FileUpload
 
 		#region Header version number
 
-		private uint m_HeaderVerion;
+		private uint m_HeaderVersion;
 
 		#endregion Header version number
 
@@ -169,7 +169,7 @@ namespace ConstructionDataManager.FileUpload
 			m_ChecksumBody = 0;
 			m_OffsetBody = 0;
 			m_HeaderRelease = 0;
-			m_HeaderVerion = 0;
+			m_HeaderVersion = 0;
 			m_ChecksumHeader = 0;
 			m_BuildNumber = 0;
 			m_Day = 0;
@@ -265,7 +265,7 @@ namespace ConstructionDataManager.FileUpload
 				offs++;
 
 				//BYTE Header version number
-				m_HeaderVerion = getUint1(dat, offs);
+				m_HeaderVersion = getUint1(dat, offs);
 				offs++;
 
 				//UINT16, LE Checksum (sum of all bytes) of this header
@@ -371,7 +371,7 @@ namespace ConstructionDataManager.FileUpload
 			// The high byte stays 0, so the result is data[startpos], in the range 0 to 255.
 			byte[] ui2Temp = new byte[2];
 
-			ui2Temp[0] = (byte) data[startpos];
+			ui2Temp[0] = data[startpos];
 
 			return System.BitConverter.ToUInt16(ui2Temp, 0);
 		}
@@ -387,7 +387,7 @@ namespace ConstructionDataManager.FileUpload
 			byte[] ui2Temp = new byte[2];
 
 			ui2Temp[0] = data[startpos];
-			ui2Temp[1] = (byte) data[startpos + 1];
+			ui2Temp[1] = data[startpos + 1];
 
 			// BitConverter uses host byte order, which is little-endian on x86 and x64 Windows and
 			// matches the LE header fields.

@@ -479,9 +479,9 @@ namespace ConstructionDataManager.FileUpload
             return ConstructionDataManager.JobPick.UploadDownload.UploadFile(this, m_CommunicationSettings, filename, fileCode);
         }
 
-        public void updateUploadStatus(bool FileTansState, int percent)
+        public void updateUploadStatus(bool FileTransState, int percent)
         {
-            this.uploadStatusPanel.updateStatus(FileTansState, percent);
+            this.uploadStatusPanel.updateStatus(FileTransState, percent);
         }
 
         public void StartInstallTimer()

@@ -209,13 +209,13 @@ namespace ConstructionDataManager.FileUpload
             {
                 String[] files = System.IO.Directory.GetFiles(textBox_Directory.Text, SearchPattern);
                 this.listBox_FileSelection.Items.Clear();
-                int InvNo = 0;
+                int instrumentNo = 0;
                 //Fill List with Files from this Instrumnet
                 if (false == m_EdmDlg)
                 {
                     // Key mode needs the instrument number. Without it the list stays empty and
                     // Next is refreshed before returning.
-                    if (false == m_Parent.GetInstrumentNo(ref InvNo))
+                    if (false == m_Parent.GetInstrumentNo(ref instrumentNo))
                     {
                         updateNextButtonStatus();
                         return;
@@ -244,7 +244,7 @@ namespace ConstructionDataManager.FileUpload
                         }
                     }
                     //For Key File checks File name
-                    else if (false == m_EdmDlg && fileName.Contains(InvNo.ToString()) && InvNo != 0)
+                    else if (false == m_EdmDlg && fileName.Contains(instrumentNo.ToString()) && instrumentNo != 0)
                     {
                         this.listBox_FileSelection.Items.Add(fileName);
                     }

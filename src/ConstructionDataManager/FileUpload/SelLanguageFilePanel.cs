@@ -321,8 +321,7 @@ namespace ConstructionDataManager.FileUpload
                                 if (ReducedLanguageSet)
                                 {
                                     //For builder2 with limited languages
-                                    string[] allowedLanguages = Constants.Builder22xEnabledLanguage;
-                                    foreach (string lang in allowedLanguages)
+                                    foreach (string lang in Constants.Builder22xEnabledLanguage)
                                     {
                                         if (lang == header.Language)
                                         {

@@ -89,8 +89,7 @@ namespace ConstructionDataManager.FileUpload
 
                     // If the file is missing, FileInfo.Length throws here, before the upload thread
                     // starts, and the catch below reports it.
-                    FileInfo info1 = new FileInfo(Upload_file.filename);
-                    Upload_file.filesize = info1.Length;
+                    Upload_file.filesize = new FileInfo(Upload_file.filename).Length;
                     TotalSize += Upload_file.filesize;
                     fileList.Add(Upload_file);
                 }
@@ -108,8 +107,7 @@ namespace ConstructionDataManager.FileUpload
                             Upload_file.filename = Upload_file.filename + FWname(m_Parent.settings.langFilesList[i]);
                             Upload_file.fileCode = Constants.fileTypeLanguage;
 
-                            FileInfo info2 = new FileInfo(Upload_file.filename);
-                            Upload_file.filesize = info2.Length;
+                            Upload_file.filesize = new FileInfo(Upload_file.filename).Length;
                             TotalSize += Upload_file.filesize;
                             fileList.Add(Upload_file);
                         }
@@ -126,8 +124,7 @@ namespace ConstructionDataManager.FileUpload
                         Upload_file.filename = Upload_file.filename + FWname(f);
                         Upload_file.fileCode = Constants.fileTypeTermFw;
 
-                        FileInfo info3 = new FileInfo(Upload_file.filename);
-                        Upload_file.filesize = info3.Length;
+                        Upload_file.filesize = new FileInfo(Upload_file.filename).Length;
                         TotalSize += Upload_file.filesize;
 
                         fileList.Add(Upload_file);
@@ -144,8 +141,7 @@ namespace ConstructionDataManager.FileUpload
                         Upload_file.filename = Upload_file.filename + FWname(f);
                         Upload_file.fileCode = Constants.fileTypeKey;
 
-                        FileInfo info4 = new FileInfo(Upload_file.filename);
-                        Upload_file.filesize = info4.Length;
+                        Upload_file.filesize = new FileInfo(Upload_file.filename).Length;
                         TotalSize += Upload_file.filesize;
 
                         fileList.Add(Upload_file);
@@ -209,7 +205,7 @@ namespace ConstructionDataManager.FileUpload
             foreach (sUploadFile file in m_TempFileList)
             {
                 // Calculating file progress multiplier
-                m_CurrentFactor = (double)file.filesize / (double)TotalSize;
+                m_CurrentFactor = (double)file.filesize / TotalSize;
 
                 // The label was cleared once before the loop, so each file's line is appended to
                 // the earlier ones.
@@ -369,9 +365,7 @@ namespace ConstructionDataManager.FileUpload
             label1.Text = Language.GetText("UPLOAD_STS_1", "Never disconnect the instrument from power supply during system software upload!");
             label2.Text = Language.GetText("UPLOAD_STS_2", "Battery icon must show at least 3/4 capacaty before starting the loading procedure.");
 
-            string lblCrunch = Language.GetText("UPLOAD_STS_3", "Press \"Start upload\" to continue");
-
-            label_startUpload.Text = lblCrunch;
+            label_startUpload.Text = Language.GetText("UPLOAD_STS_3", "Press \"Start upload\" to continue");
             button_StartUpload.Text = Language.GetText("UPLOAD_BTN_START", "Start Upload");
             label3.Text = Language.GetText("UPLOAD_STS_UPLOAD", "Upload:");
             label5.Text = Language.GetText("UPLOAD_STS_INITIALZE", "Initialization:");
@@ -391,8 +385,7 @@ namespace ConstructionDataManager.FileUpload
             {
                 return filename; // return file only  
             }
-            string[] w = filename.Split(Constants.fileVerSplitter);
-            return w[2];    // returns firmware filename
+            return filename.Split(Constants.fileVerSplitter)[2];    // returns firmware filename
         }
 
         #region Windows Designer
