@@ -515,19 +515,19 @@ namespace ConstructionDataManager
 			// define (serve) path to AutoCAD DXF converter programm
 			string dxfConverterProgram;
 			string currLanguage = RegistryAccess.ReadLanguage();
-			if (currLanguage.Equals("Deutsch", StringComparison.OrdinalIgnoreCase))
+			if (currLanguage.Equals(Language.TXT_LANG_NATIVE_NAME_GERMAN, StringComparison.OrdinalIgnoreCase))
 			{
 				dxfConverterProgram = "DE DXF-Importer.rri";
 			}
-			else if (currLanguage.Equals("English", StringComparison.OrdinalIgnoreCase))
+			else if (currLanguage.Equals(Language.TXT_LANG_NATIVE_NAME_ENGLISH, StringComparison.OrdinalIgnoreCase))
 			{
 				dxfConverterProgram = "EN DXF-Importer.rri";
 			}
-			else if (currLanguage.Equals("Francaise", StringComparison.OrdinalIgnoreCase))
+			else if (currLanguage.Equals(Language.TXT_LANG_NATIVE_NAME_FRENCH, StringComparison.OrdinalIgnoreCase))
 			{
 				dxfConverterProgram = "FR DXF-Importer.rri";
 			}
-			else if (currLanguage.Equals("Espanol", StringComparison.OrdinalIgnoreCase))
+			else if (currLanguage.Equals(Language.TXT_LANG_NATIVE_NAME_SPANISH, StringComparison.OrdinalIgnoreCase))
 			{
 				dxfConverterProgram = "SP DXF-Importer.rri";
 			}

@@ -283,7 +283,7 @@ namespace ConstructionDataManager
 
 				// Nine characters of MaxLength allow a minus and eight digits, which matches this
 				// range.
-				if ((feet >= -99999999) && (feet <= 99999999))
+				if ((feet >= DistanceValue.MinFeet16) && (feet <= DistanceValue.MaxFeet16))
 				{
 					// valid.
 					return(true);
@@ -311,7 +311,7 @@ namespace ConstructionDataManager
 
 				// Inches in the feet layout take no sign and must stay below one foot, 0 to 11. An
 				// empty box counts as 0.
-				if ((inch >= 0) && (inch <= 11))
+				if ((inch >= DistanceValue.MinInch) && (inch <= DistanceValue.MaxInch))
 				{
 					// valid.
 					return(true);
@@ -356,7 +356,7 @@ namespace ConstructionDataManager
 
 				negativeZero = ((inch == 0) && (sign == -1));
 
-				if ((inch >= -999999999) && (inch <= 999999999))
+				if ((inch >= DistanceValue.MinInch2) && (inch <= DistanceValue.MaxInch2))
 				{
 					// valid.
 					return(true);
@@ -382,7 +382,7 @@ namespace ConstructionDataManager
 				}
 
 				// Sixteenths of an inch run from 0 to 15, and an empty box counts as 0.
-				if ((inch16 >= 0) && (inch16 <= 15))
+				if ((inch16 >= DistanceValue.MinInch16) && (inch16 <= DistanceValue.MaxInch16))
 				{
 					// valid.
 					return(true);
@@ -507,13 +507,13 @@ namespace ConstructionDataManager
 			int min = 0, max = 0;
 			if (!bInchOnly)
 			{
-				min = 0;
-				max = 11;
+				min = DistanceValue.MinInch;
+				max = DistanceValue.MaxInch;
 			}
 			else
 			{
-				min = -999999999;
-				max = 999999999;
+				min = DistanceValue.MinInch2;
+				max = DistanceValue.MaxInch2;
 			}
 
 			try
@@ -561,14 +561,14 @@ namespace ConstructionDataManager
 					inch = System.Convert.ToInt32(inchText);
 				}
 
-				if (inch < 0)
+				if (inch < DistanceValue.MinInch16)
 				{
 					// Error - refocus on problem text box.
 					User32.MessageBeep(uint.MaxValue);
 					tbInch16.SelectAll();
 					tbInch16.Focus();
 				}
-				else if (inch > 15)
+				else if (inch > DistanceValue.MaxInch16)
 				{
 					// Error - refocus on problem text box.
 					User32.MessageBeep(uint.MaxValue);

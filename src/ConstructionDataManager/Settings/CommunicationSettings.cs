@@ -21,7 +21,7 @@ namespace ConstructionDataManager.Settings
             string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Alrinor Construction Data Manager\";
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
-            path += "commsettings.cfg";
+            path += Constants.CommSetFileName;
             if (!File.Exists(path))
                 return retVal;
 
@@ -148,7 +148,7 @@ namespace ConstructionDataManager.Settings
             string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Alrinor Construction Data Manager\";
             if (!Directory.Exists(path))
                 Directory.CreateDirectory(path);
-            path += "commsettings.cfg";
+            path += Constants.CommSetFileName;
 
             // Replaces the whole file every time.
             File.WriteAllLines(path, settings);
