@@ -53,12 +53,12 @@ namespace ConstructionDataManager
 				int zusatzfaktor = 1000;
 				bool meterwerte = true;
 
-				string ganzechefestsuchen = line.Substring( i * ( offsetSth + 8 ) + offset, 2 );
-				if( ganzechefestsuchen == "81" || ganzechefestsuchen == "82" || ganzechefestsuchen == "83" || ganzechefestsuchen == "84" || ganzechefestsuchen == "85" || ganzechefestsuchen == "86" )
+				string wordIndex = line.Substring( i * ( offsetSth + 8 ) + offset, 2 );
+				if( wordIndex == "81" || wordIndex == "82" || wordIndex == "83" || wordIndex == "84" || wordIndex == "85" || wordIndex == "86" )
 				{
-					string tmpvw;
-					tmpvw = line.Substring( i * ( offsetSth + 8 ) + 5 + offset, 1 );
-					switch( tmpvw )
+					string unitDigit;
+					unitDigit = line.Substring( i * ( offsetSth + 8 ) + 5 + offset, 1 );
+					switch( unitDigit )
 					{
 						case "6":
 						case "7":
@@ -69,7 +69,7 @@ namespace ConstructionDataManager
 							break;
 					}
 
-					switch( tmpvw )
+					switch( unitDigit )
 					{
 						case "0":
 						case "6":
@@ -83,7 +83,7 @@ namespace ConstructionDataManager
 					}
 				}
 
-				switch( ganzechefestsuchen )
+				switch( wordIndex )
 				{
 					case "11":
 						try

@@ -26,9 +26,9 @@ namespace ConstructionDataManager
             {
                 if(LButtonDoubleClick!=null)
                 {
-                    CancelEventArgs l=new CancelEventArgs();
-                    LButtonDoubleClick(null,l);
-                    if (l.Cancel)return;
+                    CancelEventArgs args=new CancelEventArgs();
+                    LButtonDoubleClick(null,args);
+                    if (args.Cancel)return;
                 }
             }
             base.WndProc (ref m);

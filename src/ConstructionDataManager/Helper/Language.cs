@@ -138,11 +138,11 @@ namespace ConstructionDataManager.Helper
         }
       }
 
-      string val2 = (string)currHashtable[textName];
-      if (val2 == null) Console.WriteLine("Text ID:" + textName + " not found! default:" + defaultText + " in " + currLanguage);
+      string translation = (string)currHashtable[textName];
+      if (translation == null) Console.WriteLine("Text ID:" + textName + " not found! default:" + defaultText + " in " + currLanguage);
 
       // An empty value in the file also falls back to the default text.
-      if ((val2 != null) && (val2.Length != 0)) return val2;
+      if ((translation != null) && (translation.Length != 0)) return translation;
 
       return defaultText;
     }

@@ -34,7 +34,7 @@ namespace ConstructionDataManager.Interop
 
 		private Kernel32(){}
 
-		public static string SytemErrorAsString (int error)
+		public static string SystemErrorAsString (int error)
 		{
 			IntPtr ptr = System.IntPtr.Zero;
 

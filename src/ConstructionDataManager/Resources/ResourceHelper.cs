@@ -22,8 +22,7 @@ namespace ConstructionDataManager.Resources
                     textBuilder.Append(line);
                 }
             }
-            string languageString = textBuilder.ToString();
-            return languageString;
+            return textBuilder.ToString();
         }
 
         public static string[] GetLanguageStringArray(string name)

@@ -30,7 +30,7 @@ namespace ConstructionDataManager.SerialPorts
         /// </summary>
         public string LastErrorAsString
         {
-            get { return Kernel32.SytemErrorAsString(lastError); }
+            get { return Kernel32.SystemErrorAsString(lastError); }
         }
     }
 }
