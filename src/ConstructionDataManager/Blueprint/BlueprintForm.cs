@@ -43,8 +43,8 @@ namespace ConstructionDataManager.Blueprint
             // Calculate (0,0)-point by smallest values in arraylist
             //
             int valid_points = 0;
-            double xmax_float = 0;
-            double ymax_float = 0;
+            double xmin_float = 0;
+            double ymin_float = 0;
             foreach (PointData point in this.pointList)
             {
                 if (!point.East.IsNull && !point.North.IsNull)
@@ -55,14 +55,13 @@ namespace ConstructionDataManager.Blueprint
                     // positive.
                     if (valid_points == 1)
                     {
-                        // Despite the names, these hold the smallest East and North in metres.
-                        xmax_float = point.East.ToMetre();
-                        ymax_float = point.North.ToMetre();
+                        xmin_float = point.East.ToMetre();
+                        ymin_float = point.North.ToMetre();
                     }
                     else
                     {
-                        xmax_float = Math.Min(xmax_float, point.East.ToMetre());
-                        ymax_float = Math.Min(ymax_float, point.North.ToMetre());
+                        xmin_float = Math.Min(xmin_float, point.East.ToMetre());
+                        ymin_float = Math.Min(ymin_float, point.North.ToMetre());
                     }
                 }
             }
@@ -78,11 +77,11 @@ namespace ConstructionDataManager.Blueprint
                     // Moves each point by the smallest coordinate, e.g. East 1005.2 with smallest
                     // East 1000.0 becomes 5.2.
                     coord_val = point.East.ToMetre();
-                    coord_val -= xmax_float;
+                    coord_val -= xmin_float;
                     point.East.SetValue(generalSettings.DisplayUnit, coord_val);
                     
                     coord_val = point.North.ToMetre();
-                    coord_val -= ymax_float;
+                    coord_val -= ymin_float;
                     point.North.SetValue(generalSettings.DisplayUnit, coord_val);
                 }
             }
@@ -229,7 +228,7 @@ namespace ConstructionDataManager.Blueprint
         Pen blueprintPen = new Pen(Color.Black);
         Font pointdescriptorFont = new Font("Arial", 8.0f);
         
-        float descriptorMaxlenght = 70;
+        float descriptorMaxLength = 70;
         int validPoints;
         double scaleLength;
 
@@ -239,7 +238,7 @@ namespace ConstructionDataManager.Blueprint
         /// <summary>
         /// Station marker with its tip at the origin, 14 px wide and 7 px tall.
         /// </summary>
-        Point[] zeroTriangel = { new Point(0, 0), new Point(-7, 7), new Point(7, 7) };
+        Point[] zeroTriangle = { new Point(0, 0), new Point(-7, 7), new Point(7, 7) };
 
         readonly ArrayList pointList = new ArrayList();
         readonly General generalSettings = new General();
@@ -330,7 +329,7 @@ namespace ConstructionDataManager.Blueprint
             if (this.generalSettings.CoordOrder == CoordOrder.LineOffset)
             {
                 // Draw the origin
-                e.Graphics.FillPolygon(this.blueprintBrush, this.zeroTriangel);
+                e.Graphics.FillPolygon(this.blueprintBrush, this.zeroTriangle);
                 // The baseline runs upward from the station, at least half the form height long or
                 // 1.5 times the scaled top of the extent.
                 int ycoord = Math.Max(this.ClientSize.Height / 2, (int) (this.yMax * this.viewFactor * 1.5));
@@ -369,8 +368,7 @@ namespace ConstructionDataManager.Blueprint
                     }
                     catch (Exception ex)
                     {
-                        string s = "Error while drawing points";
-                        MessageBox.Show(this, ex.ToString(), s, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, ex.ToString(), "Error while drawing points", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         throw ex;
                     }
                     
@@ -658,7 +656,7 @@ namespace ConstructionDataManager.Blueprint
             //
             // Effective Size is usable area minus layout values
             //
-            panelEffective_X = panelBlueprint.ClientSize.Width - descriptorMaxlenght - 2 * borderWidth;
+            panelEffective_X = panelBlueprint.ClientSize.Width - descriptorMaxLength - 2 * borderWidth;
             // Vertical room is reserved for the scale bar, two label lines and the top and bottom
             // borders.
             panelEffective_Y = panelBlueprint.ClientSize.Height - 2 * scaleHeight - 2 * pointdescriptorFont.GetHeight() - 2 * borderWidth;
