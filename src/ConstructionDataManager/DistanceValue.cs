@@ -503,7 +503,7 @@ namespace ConstructionDataManager
             {
                 throw new ArgumentOutOfRangeException("inch", inch.ToString());
             }
-            if(inch16 < 0 || inch16 > 15)
+            if(inch16 < DistanceValue.MinInch16 || inch16 > DistanceValue.MaxInch16)
             {
                 throw new ArgumentOutOfRangeException("inch16", inch16.ToString());
             }
@@ -518,7 +518,7 @@ namespace ConstructionDataManager
 
             feet = System.Math.Abs(feet);
 
-            double result = ((double)feet + (((double)inch) / 12.0) + (((double)inch16) / 192.0));
+            double result = (feet + (inch / DistanceValue.UsFeetToUsInchFactor) + (inch16 / 192.0));
             result = Mathematics.RoundDouble(result, 0.001);
 
             return result * sign;
@@ -545,7 +545,7 @@ namespace ConstructionDataManager
             inch = System.Math.Abs(inch);
 
             // inch16 / 192 expresses sixteenths of an inch in feet.
-            double result = ((((double)inch) / DistanceValue.UsFeetToUsInchFactor) + (((double)inch16) / 192.0));
+            double result = ((inch / DistanceValue.UsFeetToUsInchFactor) + (inch16 / 192.0));
             result = Mathematics.RoundDouble(result, 0.001);
 
             return result * sign;
@@ -564,9 +564,9 @@ namespace ConstructionDataManager
             decimalUSFeet = Math.Abs(decimalUSFeet);
 
             feet = (int)decimalUSFeet;
-            decimalUSFeet -= (double)feet;
+            decimalUSFeet -= feet;
 
-            double decimalInch = decimalUSFeet * 12.0;
+            double decimalInch = decimalUSFeet * UsFeetToUsInchFactor;
 
             inch = (int)decimalInch;
 
@@ -578,7 +578,7 @@ namespace ConstructionDataManager
                 feet = feet + 1;
             }
 
-            decimalUSFeet -= (double)inch / UsFeetToUsInchFactor;
+            decimalUSFeet -= inch / UsFeetToUsInchFactor;
 
             // Subtracting the whole inches can leave a tiny negative rounding error, so the
             // remainder is kept non-negative before scaling.

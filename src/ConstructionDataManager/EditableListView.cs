@@ -2218,35 +2218,35 @@ namespace ConstructionDataManager
                     case DisplayUnit.Metre:
                         // A value outside the unit's range loads as null instead of failing the
                         // row.
-                        if (value < -99999999.999 || value > 99999999.999)
+                        if (value < DistanceValue.MinMetre || value > DistanceValue.MaxMetre)
                         {
                             return new DistanceValue();
                         }
                         break;
 
                     case DisplayUnit.Millimetre:
-                        if (value < -99999999999.0 || value > 99999999999.0)
+                        if (value < DistanceValue.MinMillimetre || value > DistanceValue.MaxMillimetre)
                         {
                             return new DistanceValue();
                         }
                         break;
 
                     case DisplayUnit.USFeetDecimal:
-                        if (value < -99999999.99 || value > 99999999.99)
+                        if (value < DistanceValue.MinUsFeetDecimal || value > DistanceValue.MaxUsFeetDecimal)
                         {
                             return new DistanceValue();
                         }
                         break;
 
                     case DisplayUnit.USInchDecimal:
-                        if (value < -999999999.99 || value > 999999999.99)
+                        if (value < DistanceValue.MinUsInchDecimal || value > DistanceValue.MaxUsInchDecimal)
                         {
                             return new DistanceValue();
                         }
                         break;
 
                     case DisplayUnit.IntFeetDecimal:
-                        if (value < -99999999.99 || value > 99999999.99)
+                        if (value < DistanceValue.MinIntFeetDecimal || value > DistanceValue.MaxIntFeetDecimal)
                         {
                             return new DistanceValue();
                         }
