@@ -2073,7 +2073,7 @@ namespace ConstructionDataManager
             {
                 return;
             }
-            String[] parts2 = null;
+            String[] fields = null;
             // With a space delimiter, runs of spaces produce empty fields. Those, and lone "\n"
             // tokens, are dropped so columns can be lined up with spaces.
             if(delimiter[0] == ' ')
@@ -2086,19 +2086,19 @@ namespace ConstructionDataManager
                         arrPointData.Add(part);
                     }
                 }
-                parts2 = (String[])arrPointData.ToArray(typeof(String));
+                fields = (String[])arrPointData.ToArray(typeof(String));
             }
             else
             {
-                parts2 = parts;
+                fields = parts;
             }
-            if(parts2.Length == 0)
+            if(fields.Length == 0)
             {
                 return;
             }
             // Trim also removes the '\n' left at the start of a line by the '\r' split in
             // AppendPointsFromText.
-            string pointID = parts2[0].Trim();
+            string pointID = fields[0].Trim();
             if (pointID == "\0")
             {
                 return;
@@ -2112,20 +2112,20 @@ namespace ConstructionDataManager
             }
 
             // A row with neither an ID nor any further field adds nothing.
-            if (pointID.Length == 0 && parts2.Length == 1)
+            if (pointID.Length == 0 && fields.Length == 1)
             {
                 return;
             }
 
             DistanceValue dist1 = new DistanceValue();
             DistanceValue dist2 = new DistanceValue();
-            if (parts2.Length > 1)
+            if (fields.Length > 1)
             {
-                dist1 = GetDistanceValueFromText(parts2[1].Trim(), displayUnit);
+                dist1 = GetDistanceValueFromText(fields[1].Trim(), displayUnit);
             }
-            if (parts2.Length > 2)
+            if (fields.Length > 2)
             {
-                dist2 = GetDistanceValueFromText(parts2[2].Trim(), displayUnit);
+                dist2 = GetDistanceValueFromText(fields[2].Trim(), displayUnit);
             }
             if (dist1.IsNull)
             {
@@ -2141,17 +2141,17 @@ namespace ConstructionDataManager
             // Otherwise the field is the height, and a row whose ID, coordinates and height are
             // all empty is dropped. Example: "P1 10 20 Kerb" gives descriptor "Kerb" and no
             // height.
-            if (parts2.Length > 3)
+            if (fields.Length > 3)
             {
                 // Determine if this string is the descriptor (contains a letter)
-                bool isDescriptor = Regex.IsMatch(parts2[3], @".*[A-Za-z].*");
+                bool isDescriptor = Regex.IsMatch(fields[3], @".*[A-Za-z].*");
                 if (isDescriptor)
                 {
-                    descriptor = parts2[3].Trim();
+                    descriptor = fields[3].Trim();
                 }
                 else
                 {
-                    height = GetDistanceValueFromText(parts2[3].Trim(), displayUnit);
+                    height = GetDistanceValueFromText(fields[3].Trim(), displayUnit);
                     if (pointID.Length == 0 && dist1.IsNull && dist2.IsNull && height.IsNull)
                     {
                         return;
@@ -2159,9 +2159,9 @@ namespace ConstructionDataManager
                 }
             }
             // A fifth field becomes the descriptor only when the fourth was not one.
-            if (parts2.Length > 4 && descriptor == string.Empty)
+            if (fields.Length > 4 && descriptor == string.Empty)
             {
-                descriptor = parts2[4].Trim();
+                descriptor = fields[4].Trim();
             }
             PointData pointData = new PointData();
             pointData.PointID = pointID;
