@@ -204,7 +204,7 @@ namespace ConstructionDataManager.FileUpload
 				offs += 2;
 			}
 			// file header must contain 40 bytes 
-			if ((dat.Length >= MIN_HEADER_LENGTH) && (m_HeaderLength >= FileHeaderCheck.MIN_HEADER_LENGTH))
+			if ((dat.Length >= FileHeaderCheck.MIN_HEADER_LENGTH) && (m_HeaderLength >= FileHeaderCheck.MIN_HEADER_LENGTH))
 			{
 
 				// ctype
